@@ -1,0 +1,35 @@
+using System;
+using System.Linq;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Security.Cryptography;
+using DDWCMS.biz.Utilities;
+using DDWCMS.biz.Permission;
+
+
+namespace person
+{
+    public partial class admin_viwbbs : myBBS
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            string sPostId = ("" + QueryString("id")).Replace("'", "''");
+            //调用DataBind方法将数据绑定到页面
+            if (!IsPostBack)
+            {
+                SqlPager2.SelectCommand = "select * from 人员回复 where 帖子Id='" + sPostId + "' order by id desc";
+                SqlPager2.DataBindDataGrid(DataGrid2);
+                DataGrid1.Visible = false;
+            }
+            //将SQL语句传递给SqlPager1
+            SqlPager1.SelectCommand = "select * from 人员回复 where 帖子Id='" + sPostId + "' order by id desc";
+            //调用DataBind方法将数据绑定到页面
+            SqlPager1.DataBindDataGrid(DataGrid1);
+        }
+    }
+}
