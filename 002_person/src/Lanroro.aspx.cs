@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 
 namespace person
 {
-    public class Reg : System.Web.UI.Page
+    public class Reg2 : System.Web.UI.Page
     {
         protected Label Label1;
         protected Label lblID;

@@ -92,7 +92,7 @@ namespace person {
     using System.Data.SqlClient;
     
     
-    public class Reg : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
+    public class Reg3 : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
         
         protected System.Web.UI.WebControls.Label Label1;
         

@@ -49,6 +49,11 @@ namespace person
         }
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!IsPostBack)
+            {
+                DataGrid1.DataSource = GetTableSql("select * from tblUser where kind=@kind", KindParameter());
+                DataGrid1.DataBind();
+            }
         }
         protected void DataGrid1_DeleteCommand(object source, DataGridCommandEventArgs e)
         {

@@ -10,7 +10,7 @@ namespace person
 	/// <summary>
 	/// myBBS 的摘要说明。
 	/// </summary>
-	public class myBBS : System.Web.UI.Page
+	public class myBBS1 : System.Web.UI.Page
 	{
 		protected System.Web.UI.WebControls.DataGrid DataGrid2;
 		protected DevCenter.SqlPager SqlPager2;

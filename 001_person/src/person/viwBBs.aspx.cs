@@ -14,10 +14,16 @@ using DDWCMS.biz.Permission;
 
 namespace person
 {
-    public partial class admin_viwbbs : myBBS
+    public partial class admin_viwbbs : myBBS1
     {
-        protected void Page_Load(object sender, EventArgs e)
+        protected string QueryString(string name)
         {
+            return Request.QueryString[name];
+        }
+
+        protected new void Page_Load(object sender, EventArgs e)
+        {
+            base.Page_Load(sender, e);
             string sPostId = ("" + QueryString("id")).Replace("'", "''");
             //调用DataBind方法将数据绑定到页面
             if (!IsPostBack)

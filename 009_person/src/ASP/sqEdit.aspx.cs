@@ -11,11 +11,11 @@ namespace ASP
 
     
     /// <summary>
-    /// Page class for sqEdit.aspx, derived from Reg; its handlers, such as Button1_Click, live in
+    /// Page class for sqEdit.aspx, derived from Reg1; its handlers, such as Button1_Click, live in
     /// the base class and are wired here by name.
     /// </summary>
     [System.Runtime.CompilerServices.CompilerGlobalScope]
-    public class sqedit_aspx : Reg, System.Web.IHttpHandler {
+    public class sqedit_aspx : Reg1, System.Web.IHttpHandler {
 
         private static bool __initialized;
 
@@ -69,7 +69,7 @@ namespace ASP
         private Label BuildLabel1() {
             Label label = new Label();
             // The base class field must be assigned before the control is returned, because
-            // handlers in Reg reach the control through this field.
+            // handlers in Reg1 reach the control through this field.
             this.Label1 = label;
             label.ApplyStyleSheetSkin(this);
             label.ID = "Label1";
@@ -81,7 +81,7 @@ namespace ASP
             this.lblID = label;
             label.ApplyStyleSheetSkin(this);
             label.ID = "lblID";
-            // This is the label's starting text only; code in Reg may overwrite it after a
+            // This is the label's starting text only; code in Reg1 may overwrite it after a
             // postback.
             label.Text = "申请认证";
             return label;

@@ -3,7 +3,7 @@ namespace person
 	using System;
 	using System.Data.SqlClient;
 	using System.Web.UI;
-	public class Reg : System.Web.UI.Page
+	public class Reg1 : System.Web.UI.Page
 	{
 		public string newid;
 

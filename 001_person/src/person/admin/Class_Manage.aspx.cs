@@ -82,6 +82,10 @@ namespace person.admin
 			BindGrid();
 		}
 
+		protected void dgnew_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+
 		#region  Datagird 隔行换色
 
 		private void dgnew_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)

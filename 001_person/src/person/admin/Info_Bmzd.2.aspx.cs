@@ -10,18 +10,8 @@ namespace person.admin
 	/// <summary>
 	///		Info_Bmzd 的摘要说明。
 	/// </summary>
-	public class Info_Bmzd : System.Web.UI.Page
+	public partial class Info_Bmzd : System.Web.UI.Page
 	{
-		protected System.Web.UI.WebControls.Label Label1;
-		protected System.Web.UI.WebControls.DataGrid DataGrid1;
-		protected System.Web.UI.WebControls.Label lbl_noResult;
-		protected System.Web.UI.WebControls.Label lbl_count;
-		protected System.Web.UI.WebControls.TextBox txtTitle;
-		protected System.Web.UI.WebControls.TextBox txtRate;
-		protected System.Web.UI.WebControls.Button AddButton;
-		protected System.Web.UI.WebControls.Button EditButton;
-		protected System.Web.UI.HtmlControls.HtmlForm Form1;
-
 		string ProvinceName;
 
 		SqlCommand objCommand;
@@ -29,14 +19,6 @@ namespace person.admin
 		string strSQL;
 		SqlConnection objConnection;
 		
-		void Page_Load(Object Sender, EventArgs e)
-		{
-			if (!Page.IsPostBack)
-			{
-				BindDataGrid();
-			}
-		}
-
 		private void BindDataGrid()
 		{
 			//以dataset为数据源								
@@ -80,54 +62,9 @@ namespace person.admin
 		{    
 		}
 		#endregion
-		protected void DataGrid1_PageIndexChanged(object source, DataGridPageChangedEventArgs e)
-		{
-			DataGrid1.CurrentPageIndex = e.NewPageIndex;
-			BindDataGrid();
-		}
-		protected void DataGrid1_ItemDataBound(object sender, DataGridItemEventArgs e)
-		{
-			if ((e.Item.ItemType == ListItemType.Item) || (e.Item.ItemType == ListItemType.AlternatingItem))
-			{
-				e.Item.Attributes.Add("onmouseover", "c=this.style.backgroundColor;this.style.backgroundColor='#eeeeff'");
-				e.Item.Attributes.Add("onmouseout", "this.style.backgroundColor=c;");
-				((LinkButton) e.Item.Cells[e.Item.Cells.Count - 1].Controls[0]).Attributes.Add("onclick", "return confirm('真的要删除吗?')");
-			}
-		}
-
 		string city;
 		string Name;
 		string iDesc;
-
-		protected void AddButton_Click(object sender, System.EventArgs e)
-		{
-			Name= txtTitle.Text.Trim();
-			iDesc = txtRate.Text.Trim();
-			txtRate.Text="";
-			txtTitle.Text="";
-			String sqlText = "insert into bmzd (sName,iDesc) values(@sName,@iDesc)";
-			SqlConnection myConnection =DB.createConn();
-			SqlCommand myCommand = new SqlCommand(sqlText, myConnection);
-			myCommand.Parameters.Add(new SqlParameter("@sName", SqlDbType.VarChar,30));
-			myCommand.Parameters["@sName"].Value =Name;
-			myCommand.Parameters.Add(new SqlParameter("@iDesc", SqlDbType.VarChar,30));
-			myCommand.Parameters["@iDesc"].Value = iDesc;
-
-
-
-			try 
-			{
-				myCommand.Connection.Open();
-				myCommand.ExecuteNonQuery();
-				myCommand.Connection.Close();
-				Response.Write("<script language='javascript'>alert('网站部门已经添加成功!');</script>"); 
-				BindDataGrid();
-			}
-			catch (Exception eq) 
-			{
-				Response.Write(eq.ToString());
-			}
-		}
 
 		public int Insert(string en,string cn,string sort)
 		{
@@ -145,36 +82,6 @@ namespace person.admin
 
 		}
 
-
-		protected void DataGrid1_DeleteCommand(object source, DataGridCommandEventArgs e)
-		{
-			String sId = DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
-			SqlConnection myConnection =DB.createConn();
-			String sqlText = "delete from  bmzd where id="+Convert.ToInt32(sId);
-			SqlCommand myCommand = new SqlCommand(sqlText, myConnection);
-			myCommand.Connection.Open();
-			myCommand.ExecuteNonQuery();
-			myCommand.Connection.Close();
-			BindDataGrid();
-		}
-
-		protected void EditButton_Click(object sender, System.EventArgs e)
-		{
-
-			String sqlText = "update bmzd set  sName=@sName,iDesc=@iDesc where id="+id+"";
-			SqlConnection myConnection =DB.createConn();
-			SqlCommand myCommand = new SqlCommand(sqlText, myConnection);
-			myCommand.Connection.Open();
-			myCommand.Parameters.Add(new SqlParameter("@sName", SqlDbType.VarChar,30));
-			myCommand.Parameters["@sName"].Value =txtTitle.Text;
-			myCommand.Parameters.Add(new SqlParameter("@iDesc", SqlDbType.VarChar,30));
-			myCommand.Parameters["@iDesc"].Value = txtRate.Text;
-			myCommand.ExecuteNonQuery();
-			myCommand.Connection.Close();
-			AddButton.Visible=true;
-			EditButton.Visible=false;
-			BindDataGrid();
-		}
 
 		int id;
 

@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 
 namespace person.admin
 {
-	public class Info_Bmzd : System.Web.UI.Page, IRequiresSessionState
+	public partial class Info_Bmzd : System.Web.UI.Page, IRequiresSessionState
 	{
 		protected System.Web.UI.WebControls.Label Label1;
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;

@@ -4,7 +4,7 @@ namespace person.admin
 	using System.Web;
 	using System.Web.SessionState;
 
-	public class manage : System.Web.UI.Page
+	public partial class manage : System.Web.UI.Page
 	{
 		public string slinK;
 

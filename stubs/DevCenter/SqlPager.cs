@@ -1,0 +1,86 @@
+// Stand-in for the third-party DevCenter.SqlPager web control, written from the site's calls.
+// It runs SelectCommand on ConnectionString, orders the rows by SortField (a column or an
+// expression such as "3000000-ID"), binds the current page of ItemsPerPage rows to the control
+// named by ControlToPaginate, and renders page links that post back and show that page.
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace DevCenter
+{
+    public enum PagingMode { Postback }
+
+    public enum PagerStyle { Digg }
+
+    public class SqlPager : WebControl, IPostBackEventHandler
+    {
+        private object Get(string key, object value) { return ViewState[key] ?? value; }
+
+        public string ControlToPaginate { get { return (string)Get("ControlToPaginate", ""); } set { ViewState["ControlToPaginate"] = value; } }
+        public string ConnectionString { get { return (string)Get("ConnectionString", ""); } set { ViewState["ConnectionString"] = value; } }
+        public string SelectCommand { get { return (string)Get("SelectCommand", ""); } set { ViewState["SelectCommand"] = value; } }
+        public string SortField { get { return (string)Get("SortField", ""); } set { ViewState["SortField"] = value; } }
+        public int ItemsPerPage { get { return (int)Get("ItemsPerPage", 10); } set { ViewState["ItemsPerPage"] = value; } }
+        public int CurrentPageIndex { get { return (int)Get("CurrentPageIndex", 0); } set { ViewState["CurrentPageIndex"] = value; } }
+        public PagingMode PagingMode { get { return (PagingMode)Get("PagingMode", PagingMode.Postback); } set { ViewState["PagingMode"] = value; } }
+        public PagerStyle PagerStyle { get { return (PagerStyle)Get("PagerStyle", PagerStyle.Digg); } set { ViewState["PagerStyle"] = value; } }
+        public int CacheDuration { get { return (int)Get("CacheDuration", 0); } set { ViewState["CacheDuration"] = value; } }
+        private int PageCount { get { return (int)Get("PageCount", 0); } set { ViewState["PageCount"] = value; } }
+
+        public override void DataBind()
+        {
+            BaseDataList target = (BaseDataList)NamingContainer.FindControl(ControlToPaginate);
+            target.DataSource = CurrentPage();
+            target.DataBind();
+        }
+
+        public void DataBindDataGrid(DataGrid grid)
+        {
+            grid.DataSource = CurrentPage();
+            grid.DataBind();
+        }
+
+        private PagedDataSource CurrentPage()
+        {
+            DataTable table = new DataTable();
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
+                new SqlDataAdapter(SelectCommand, conn).Fill(table);
+            DataView view = table.DefaultView;
+            string sort = SortField;
+            if (sort != "")
+            {
+                DataColumn column = table.Columns.Contains(sort) ? table.Columns[sort] : table.Columns.Add("SortField", typeof(double), sort);
+                view.Sort = "[" + column.ColumnName + "]";
+            }
+            PagedDataSource page = new PagedDataSource();
+            page.DataSource = view;
+            page.AllowPaging = true;
+            page.PageSize = ItemsPerPage;
+            PageCount = page.PageCount;
+            page.CurrentPageIndex = Math.Max(0, Math.Min(CurrentPageIndex, page.PageCount - 1));
+            CurrentPageIndex = page.CurrentPageIndex;
+            return page;
+        }
+
+        public void RaisePostBackEvent(string eventArgument)
+        {
+            CurrentPageIndex = int.Parse(eventArgument);
+            DataBind();
+        }
+
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            if (PageCount < 2)
+                return;
+            for (int i = 0; i < PageCount; i++)
+            {
+                if (i == CurrentPageIndex)
+                    writer.Write("<span class=\"current\">" + (i + 1) + "</span> ");
+                else
+                    writer.Write("<a href=\"" + Page.ClientScript.GetPostBackClientHyperlink(this, i.ToString(), true) + "\">" + (i + 1) + "</a> ");
+            }
+        }
+    }
+}
