@@ -1,4 +1,4 @@
-<%@ Page language="c#" CodeFile="admin_exit.aspx.cs" AutoEventWireup="true" Inherits="person.admin.admin_exit" %>
+<%@ Page language="c#" CodeBehind="admin_exit.aspx.cs" AutoEventWireup="true" Inherits="person.admin.admin_exit" %>
 <HTML>
 	<HEAD>
 		<title>admin_exit</title>

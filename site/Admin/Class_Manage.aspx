@@ -1,4 +1,4 @@
-<%@ Page language="c#" CodeFile="Class_Manage.aspx.cs" AutoEventWireup="true" Inherits="person.admin.Class_Manage" %>
+<%@ Page language="c#" CodeBehind="Class_Manage.aspx.cs" AutoEventWireup="true" Inherits="person.admin.Class_Manage" %>
 <HTML>
 	<HEAD>
 		<title>Class_Manage</title>
