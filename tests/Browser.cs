@@ -30,7 +30,7 @@ namespace person.Tests
 
         public Task<string> Get(string path)
         {
-            return Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Url ?? Site, path)));
+            return Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Site, path)));
         }
 
         // Presses a submit button (an image button is pressed at 1,1), with fields changed first.
@@ -108,7 +108,8 @@ namespace person.Tests
             var body = string.Join("&", form.Select(f => Encode(f.Name) + "=" + Encode(f.Value)));
             var action = new Uri(Url, Doc.Forms[0].GetAttribute("action") ?? "");
             var request = new HttpRequestMessage(HttpMethod.Post, action);
-            request.Content = new StringContent(body, Encoding.ASCII, "application/x-www-form-urlencoded");
+            request.Content = new ByteArrayContent(Encoding.ASCII.GetBytes(body));
+            request.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/x-www-form-urlencoded");
             return Send(request);
         }
 

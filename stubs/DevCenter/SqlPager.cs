@@ -1,7 +1,7 @@
 // Stand-in for the third-party DevCenter.SqlPager web control, written from the site's calls.
-// It runs SelectCommand on ConnectionString, orders the rows by SortField (a column or an
-// expression such as "3000000-ID"), binds the current page of ItemsPerPage rows to the control
-// named by ControlToPaginate, and renders page links that post back and show that page.
+// DataBind runs SelectCommand on ConnectionString ordered by SortField (a column or an expression
+// such as "3000000-ID"), binds the current page of ItemsPerPage rows to the control named by
+// ControlToPaginate, and renders page links that post back and show that page.
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -32,30 +32,23 @@ namespace DevCenter
         public override void DataBind()
         {
             BaseDataList target = (BaseDataList)NamingContainer.FindControl(ControlToPaginate);
-            target.DataSource = CurrentPage();
+            target.DataSource = CurrentPage(SortField == "" ? SelectCommand : SelectCommand + " order by " + SortField);
             target.DataBind();
         }
 
         public void DataBindDataGrid(DataGrid grid)
         {
-            grid.DataSource = CurrentPage();
+            grid.DataSource = CurrentPage(SelectCommand);
             grid.DataBind();
         }
 
-        private PagedDataSource CurrentPage()
+        private PagedDataSource CurrentPage(string select)
         {
             DataTable table = new DataTable();
             using (SqlConnection conn = new SqlConnection(ConnectionString))
-                new SqlDataAdapter(SelectCommand, conn).Fill(table);
-            DataView view = table.DefaultView;
-            string sort = SortField;
-            if (sort != "")
-            {
-                DataColumn column = table.Columns.Contains(sort) ? table.Columns[sort] : table.Columns.Add("SortField", typeof(double), sort);
-                view.Sort = "[" + column.ColumnName + "]";
-            }
+                new SqlDataAdapter(select, conn).Fill(table);
             PagedDataSource page = new PagedDataSource();
-            page.DataSource = view;
+            page.DataSource = table.DefaultView;
             page.AllowPaging = true;
             page.PageSize = ItemsPerPage;
             PageCount = page.PageCount;

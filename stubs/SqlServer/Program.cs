@@ -20,6 +20,8 @@ static class Program
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         string listen = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("TDS_LISTEN") ?? "127.0.0.1:1433";
         PgConn = Environment.GetEnvironmentVariable("PG_CONN") ?? "Host=127.0.0.1;Port=5433;Username=postgres;Database=person";
+        if (!PgConn.Contains("Error Detail", StringComparison.OrdinalIgnoreCase))
+            PgConn += ";Include Error Detail=true";   // e.g. "Key (id)=(1) already exists." in error messages
         Verbose = Environment.GetEnvironmentVariable("TDS_LOG") is "1" or "true";
         int colon = listen.LastIndexOf(':');
         var ep = new IPEndPoint(IPAddress.Parse(listen[..colon].Trim('[', ']')), int.Parse(listen[(colon + 1)..]));

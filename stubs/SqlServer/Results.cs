@@ -65,7 +65,7 @@ sealed partial class Session
             t.BVarChar(c.Name);
         }
         long n = 0;
-        while (rd.Read())
+        while (!attention && rd.Read())
         {
             long mark = t.Mark;
             try
@@ -83,10 +83,7 @@ sealed partial class Session
     static object Get(NpgsqlDataReader rd, int i)
     {
         try { return rd.GetValue(i); }
-        catch (Exception e) when (e is InvalidCastException or NotSupportedException or OverflowException)
-        {
-            return rd.GetFieldValue<string>(i);
-        }
+        catch (Exception e) when (e is InvalidCastException or NotSupportedException) { return rd.GetFieldValue<string>(i); }
     }
 
     void WriteValue(Col c, object v)
@@ -134,6 +131,9 @@ sealed partial class Session
         bool b => b ? "true" : "false",
         byte[] b => "\\x" + Convert.ToHexString(b).ToLowerInvariant(),
         DateTime d => d.ToString(d.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss.FFFFFFF"),
+        TimeOnly d => d.ToString("HH:mm:ss.FFFFFFF"),
+        DateOnly d => d.ToString("yyyy-MM-dd"),
+        DateTimeOffset d => d.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFFzzz"),
         IFormattable f => f.ToString(null, CultureInfo.InvariantCulture),
         IEnumerable e => "{" + string.Join(",", e.Cast<object>().Select(x => x == null ? "NULL" : Text(x))) + "}",
         _ => v.ToString(),

@@ -1,6 +1,7 @@
 // Stand-in for SQL Server: speaks TDS to the site's SqlClient and runs the statements on PostgreSQL.
 // This file: one client connection - PRELOGIN, LOGIN7, SQL batches, RPC (sp_executesql), transaction
 // manager requests and attention - each executed on the connection's own Npgsql connection.
+using System.Collections.Concurrent;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using Npgsql;
@@ -20,6 +21,12 @@ sealed partial class Session(TcpClient client)
     NpgsqlConnection pg;
     bool inTran, nocount;
     long tranId;
+    readonly Dictionary<int, string> prepared = [];   // sp_prepare / sp_prepexec handles
+
+    readonly BlockingCollection<(byte Type, byte Status, byte[] Msg)> inbox = new();
+    volatile bool attention;              // an Attention message arrived: stop the running request
+    NpgsqlCommand running;                // the statement being executed, cancelled on attention
+    readonly Lock runningLock = new();
 
     public void Run()
     {
@@ -27,7 +34,8 @@ sealed partial class Session(TcpClient client)
         {
             using var stream = client.GetStream();
             t = new Tds(stream, spid);
-            for (byte[] msg; (msg = t.Read(out byte type, out byte status)) != null;)
+            new Thread(ReadRequests) { IsBackground = true }.Start();
+            foreach (var (type, status, msg) in inbox.GetConsumingEnumerable())
             {
                 if ((status & 0x18) != 0) ResetConnection((status & 0x10) != 0);
                 switch (type)
@@ -37,7 +45,7 @@ sealed partial class Session(TcpClient client)
                     case 0x01: { var r = SkipHeaders(msg); Execute(r.Ucs2((msg.Length - r.P) / 2), [], false); t.End(); break; }
                     case 0x03: Rpc(SkipHeaders(msg)); break;
                     case 0x0E: Transaction(SkipHeaders(msg)); break;
-                    case 0x06: t.Done(DONE, 0x20, 0, 0); t.End(); break;   // attention: acknowledge
+                    case 0x06: attention = false; t.Done(DONE, 0x20, 0, 0); t.End(); break;   // attention acknowledgement
                     default:
                         t.Error(50000, 16, $"TDS message type 0x{type:X2} is not supported by the stand-in");
                         t.Done(DONE, 2, 0, 0); t.End(); break;
@@ -47,6 +55,31 @@ sealed partial class Session(TcpClient client)
         catch (Exception e) when (e is IOException or SocketException or ObjectDisposedException) { }
         catch (Exception e) { Program.Log($"spid {spid}: connection dropped: {e}"); }
         finally { pg?.Dispose(); client.Close(); }
+    }
+
+    /// <summary>Reads requests on its own thread, so an Attention can cancel the statement in progress.</summary>
+    void ReadRequests()
+    {
+        try
+        {
+            for (byte[] msg; (msg = t.Read(out byte type, out byte status)) != null;)
+            {
+                if (Program.Verbose && type is not (0x01 or 0x03)) Program.Log($"spid {spid}: message type 0x{type:X2} status 0x{status:X2}");
+                if (type == 0x06)
+                {
+                    attention = true;
+                    lock (runningLock) try { running?.Cancel(); } catch { }
+                }
+                inbox.Add((type, status, msg));
+            }
+        }
+        catch { }
+        finally
+        {
+            inbox.CompleteAdding();
+            attention = true;   // client gone: stop whatever it was running
+            lock (runningLock) try { running?.Cancel(); } catch { }
+        }
     }
 
     static Rd SkipHeaders(byte[] msg) { var r = new Rd(msg); r.P = (int)r.U32(); return r; }  // ALL_HEADERS
@@ -106,27 +139,44 @@ sealed partial class Session(TcpClient client)
 
     void Rpc(Rd r)
     {
-        bool error = false;
         while (r.More)
         {
-            int nameLen = r.U16();
-            string proc = nameLen == 0xFFFF ? (r.U16() == 10 ? "sp_executesql" : "#proc") : r.Ucs2(nameLen);
+            int nameLen = r.U16(), id = nameLen == 0xFFFF ? r.U16() : 0;
+            string proc = id != 0 ? "#" + id : r.Ucs2(nameLen);
+            if (id == 0) id = proc.ToLowerInvariant().Split('.')[^1].Trim('[', ']') switch
+            {
+                "sp_executesql" => 10, "sp_prepare" => 11, "sp_execute" => 12, "sp_prepexec" => 13, "sp_unprepare" => 15, _ => 0,
+            };
             r.U16(); // option flags (WithRecomp, NoMetaData)
             var ps = new List<Param>();
-            while (r.More && r.B[r.P] is not (0xFF or 0xFE or 0x80)) ps.Add(Param.Read(r));
-            bool more = r.More;
-            if (more) r.P++;
-            if (proc.ToLowerInvariant().Split('.')[^1].Trim('[', ']') == "sp_executesql" && ps.Count > 0)
+            try { while (r.More && r.B[r.P] is not (0xFF or 0xFE or 0x80)) ps.Add(Param.Read(r)); }
+            catch (Exception e) when (e is NotSupportedException or ArgumentException)
             {
-                string sql = (string)ps[0].Value ?? "";
-                error |= Execute(sql, ps.Count > 2 ? ps[2..] : [], true);
+                t.Error(50000, 16, e.Message); t.Done(DONEPROC, 2, 0xE0, 0);
+                break;   // the rest of the request cannot be parsed
             }
-            else
+            bool more = r.More, error = false;
+            if (more) r.P++;
+            int handle = -1;
+            string Arg(int k) => k < ps.Count ? ps[k].Value as string ?? "" : "";
+            switch (id)
             {
-                t.Error(2812, 16, $"Could not find stored procedure '{proc}'.");
-                error = true;
+                case 10: error = Execute(Arg(0), ps.Count > 2 ? ps[2..] : [], true); break;                 // @stmt, @params, values
+                case 11: case 13:                                                                            // @handle out, @params, @stmt[, values]
+                    handle = prepared.Count + 1; prepared[handle] = Arg(2);
+                    if (id == 13) error = Execute(Arg(2), ps.Count > 3 ? ps[3..] : [], true);
+                    break;
+                case 12 when ps.Count > 0 && prepared.TryGetValue(Convert.ToInt32(ps[0].Value), out var sql):  // @handle, values
+                    error = Execute(sql, ps[1..], true); break;
+                case 15: break;                                                                              // sp_unprepare
+                default: t.Error(2812, 16, $"Could not find stored procedure '{proc}'."); error = true; break;
             }
             t.U8(0x79); t.I32(error ? -6 : 0);   // RETURNSTATUS
+            if (handle > 0)   // RETURNVALUE: the prepared handle, an int output parameter
+            {
+                t.U8(0xAC); t.U16(0); t.BVarChar(ps.Count > 0 ? ps[0].Name : ""); t.U8(1); t.U32(0); t.U16(0x0009);
+                t.U8(0x26); t.U8(4); t.U8(4); t.I32(handle);
+            }
             t.Done(DONEPROC, (more ? 1 : 0) | (error ? 2 : 0), 0xE0, 0);
         }
         t.End();
@@ -144,7 +194,7 @@ sealed partial class Session(TcpClient client)
         int doneToken = rpc ? DONEINPROC : DONE;
         bool anyError = false;
         if (stmts.Count == 0 && !rpc) t.Done(DONE, 0, 0, 0);
-        for (int k = 0; k < stmts.Count; k++)
+        for (int k = 0; k < stmts.Count && !attention; k++)
         {
             var st = stmts[k];
             int more = rpc || k < stmts.Count - 1 ? 1 : 0;
@@ -158,26 +208,14 @@ sealed partial class Session(TcpClient client)
             }
             try
             {
-                EnsurePg();
-                if (inTran) Pg("SAVEPOINT tds_stmt");
-                long rows;
-                bool rowset;
-                using (var c = new NpgsqlCommand(st.Sql, pg))
-                {
-                    foreach (int pi in st.Params)
-                        c.Parameters.Add(new NpgsqlParameter { Value = ps[pi].Value ?? DBNull.Value, NpgsqlDbType = ps[pi].Type });
-                    using var rd = c.ExecuteReader();
-                    rowset = rd.FieldCount > 0;
-                    rows = rowset ? SendRows(rd) : 0;
-                    rd.Close();
-                    if (!rowset) { rows = rd.RecordsAffected; if (cmd == SELECT) cmd = UPDATE; }
-                }
-                if (inTran) Pg("RELEASE SAVEPOINT tds_stmt");
+                var (rows, rowset) = Run(st, ps);
+                if (!rowset && cmd == SELECT) cmd = UPDATE;
                 bool count = !nocount && rows >= 0 && (rowset || st.Verb is "insert" or "update" or "delete" or "merge" or "with" or "?" || rows > 0);
                 t.Done(doneToken, more | (count ? 0x10 : 0), cmd, count ? rows : 0);
             }
             catch (Exception e) when (e is not (IOException or SocketException))
             {
+                lock (runningLock) running = null;
                 anyError = true;
                 Recover();
                 var (number, text) = e is PostgresException pe ? (SqlNumber(pe.SqlState), pe.MessageText + (pe.Detail is { } d ? " " + d : "")) : (50000, e.Message);
@@ -188,6 +226,41 @@ sealed partial class Session(TcpClient client)
             t.Flush();
         }
         return anyError;
+    }
+
+    /// <summary>Runs one statement, streaming its rows; returns the row count (or rows affected) and whether it had columns.</summary>
+    (long Rows, bool Rowset) Run(TSql.Stmt st, List<Param> ps)
+    {
+        for (int attempt = 0; ; attempt++)
+        {
+            EnsurePg();
+            if (inTran) Pg("SAVEPOINT tds_stmt");
+            using var c = new NpgsqlCommand(st.Sql, pg);
+            foreach (int pi in st.Params)
+                c.Parameters.Add(new NpgsqlParameter { Value = ps[pi].Value ?? DBNull.Value, NpgsqlDbType = ps[pi].Type });
+            NpgsqlDataReader rd;
+            lock (runningLock) running = c;
+            try { rd = c.ExecuteReader(); }
+            catch (PostgresException e) when (attempt == 0 && !inTran && e.SqlState.StartsWith("57P0"))
+            {
+                // PostgreSQL had ended this (idle) session, e.g. after a restart: reconnect and run the statement again
+                Program.Log($"spid {spid}: {e.MessageText}; reconnecting");
+                pg.Dispose(); pg = null;
+                continue;
+            }
+            long rows;
+            bool rowset;
+            using (rd)
+            {
+                rowset = rd.FieldCount > 0;
+                rows = rowset ? SendRows(rd) : 0;
+                rd.Close();
+                if (!rowset) rows = rd.RecordsAffected;
+            }
+            lock (runningLock) running = null;
+            if (inTran) Pg("RELEASE SAVEPOINT tds_stmt");
+            return (rows, rowset);
+        }
     }
 
     /// <summary>After a failed statement: undo its effects only, keeping the session usable.</summary>
@@ -218,7 +291,7 @@ sealed partial class Session(TcpClient client)
                 case 5: Begin(r.U8()); break;                                   // TM_BEGIN_XACT: isolation, name
                 case 7: case 8:                                                 // TM_COMMIT_XACT / TM_ROLLBACK_XACT: name, flags
                 {
-                    string name = r.More ? r.BVarChar() : "";
+                    string name = r.More ? TmName(r) : "";
                     int flags = r.More ? r.U8() : 0;
                     if (req == 8 && name != "" && inTran) { Pg($"ROLLBACK TO SAVEPOINT \"{name.Replace("\"", "\"\"")}\""); break; }
                     if (inTran) Pg(req == 7 ? "COMMIT" : "ROLLBACK");
@@ -227,7 +300,7 @@ sealed partial class Session(TcpClient client)
                     if ((flags & 1) != 0) Begin(r.More ? r.U8() : 0);
                     break;
                 }
-                case 9: Pg($"SAVEPOINT \"{r.BVarChar().Replace("\"", "\"\"")}\""); break;   // TM_SAVE_XACT
+                case 9: Pg($"SAVEPOINT \"{TmName(r).Replace("\"", "\"\"")}\""); break;   // TM_SAVE_XACT
             }
             t.Done(DONE, 0, 0, 0);
         }
@@ -239,6 +312,8 @@ sealed partial class Session(TcpClient client)
         }
         t.End();
     }
+
+    static string TmName(Rd r) => r.Ucs2(r.U8() / 2);   // the client sends this length in bytes
 
     void Begin(int isolation)
     {

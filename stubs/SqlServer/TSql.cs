@@ -48,7 +48,7 @@ static class TSql
                 j = SkipComment(s, i);
                 sb.Append(s, i, j - i); i = j;
             }
-            else if (c == '[')
+            else if (c == '[' && next != ']')
             {
                 // [Name] -> "name": ASCII letters lower-cased, the rest kept (CJK names stay as they are)
                 var name = new StringBuilder();

@@ -35,7 +35,7 @@ sealed class Tds(Stream s, ushort spid)
 {
     public int PacketSize = 4096;
     readonly MemoryStream o = new();
-    readonly byte[] hdr = new byte[8];
+    readonly byte[] hdr = new byte[8], inHdr = new byte[8];   // the socket is read and written by different threads
     byte packetId = 1;
 
     /// <summary>Reads one whole message (all packets up to EOM); null at end of stream.</summary>
@@ -45,13 +45,13 @@ sealed class Tds(Stream s, ushort spid)
         var msg = new MemoryStream();
         for (bool first = true; ; first = false)
         {
-            if (!Fill(hdr, 8)) return null;
-            if (first) { type = hdr[0]; status = hdr[1]; }
-            int len = BinaryPrimitives.ReadUInt16BigEndian(hdr.AsSpan(2)) - 8;
+            if (!Fill(inHdr, 8)) return null;
+            if (first) { type = inHdr[0]; status = inHdr[1]; }
+            int len = BinaryPrimitives.ReadUInt16BigEndian(inHdr.AsSpan(2)) - 8;
             var body = new byte[len];
             if (!Fill(body, len)) return null;
             msg.Write(body);
-            if ((hdr[1] & 1) != 0) return msg.ToArray();
+            if ((inHdr[1] & 1) != 0) return msg.ToArray();
         }
     }
 
@@ -111,13 +111,13 @@ sealed class Tds(Stream s, ushort spid)
     /// <summary>DONE (0xFD), DONEPROC (0xFE) or DONEINPROC (0xFF).</summary>
     public void Done(int token, int status, int curCmd, long count) { U8(token); U16(status); U16(curCmd); U64((ulong)Math.Max(0, count)); }
 
-    public void Error(int number, int cls, string msg, bool info = false) => Sized(info ? 0xAB : 0xAA, () =>
+    public void Error(int number, int cls, string msg) => Sized(0xAA, () =>
     {
         I32(number); U8(1); U8(cls); UsVarChar(msg); BVarChar("PGSTANDIN"); BVarChar(""); I32(1);
     });
 
     // ---- value encoders used by ROW tokens ----
-    static readonly DateTime Base1900 = new(1900, 1, 1), MinDt = new(1753, 1, 1), MaxDt = new(9999, 12, 31, 23, 59, 59, 997);
+    public static readonly DateTime Base1900 = new(1900, 1, 1), MinDt = new(1753, 1, 1), MaxDt = new(9999, 12, 31, 23, 59, 59, 997);
 
     public void DateTimeN(DateTime d)
     {
@@ -137,7 +137,7 @@ sealed class Tds(Stream s, ushort spid)
         if (sc < scale) m *= BigInteger.Pow(10, scale - sc); else if (sc > scale) m /= BigInteger.Pow(10, sc - scale);
         var mag = new byte[16];
         m.TryWriteBytes(mag, out _, isUnsigned: true);
-        U8(17); U8(bits[3] < 0 && !m.IsZero ? 0 : 1); Raw(mag);
+        U8(17); U8(bits[3] < 0 && !m.IsZero ? 0 : 1); Raw(mag);   // length, sign (1 = positive), 128-bit magnitude
     }
 
     public void PlpBytes(byte[] b)
@@ -155,8 +155,6 @@ sealed class Param
     public string Name = "";
     public object Value;            // null = SQL NULL
     public NpgsqlDbType Type;
-
-    static readonly DateTime Base1900 = new(1900, 1, 1);
 
     /// <summary>Parses ParamMetaData + value: B_VARCHAR name, status, TYPE_INFO, data.</summary>
     public static Param Read(Rd r)
@@ -226,13 +224,6 @@ sealed class Param
                 if (t == 0x22) p.Set(b, NpgsqlDbType.Bytea); else p.Set(b == null ? null : enc.GetString(b), NpgsqlDbType.Unknown);
                 break;
             }
-            case 0xF1:                                                                             // xml
-            {
-                if (r.U8() != 0) { r.BVarChar(); r.BVarChar(); r.Ucs2(r.U16()); }
-                var b = r.Plp();
-                p.Set(b == null ? null : Encoding.Unicode.GetString(b), NpgsqlDbType.Unknown);
-                break;
-            }
             default: throw new NotSupportedException($"parameter type 0x{t:X2} not supported");
         }
         return p;
@@ -259,8 +250,8 @@ sealed class Param
             case (0x3B, _) or (0x6D, 4): Set(BitConverter.ToSingle(b), NpgsqlDbType.Real); break;
             case (0x3E, _) or (0x6D, 8): Set(BitConverter.ToDouble(b), NpgsqlDbType.Double); break;
             case (0x3D, _) or (0x6F, 8):
-                Set(Base1900.AddDays((int)r.U32()).AddTicks((long)Math.Round(r.U32() * (TimeSpan.TicksPerSecond / 300.0))), NpgsqlDbType.Timestamp); break;
-            case (0x3A, _) or (0x6F, 4): Set(Base1900.AddDays(r.U16()).AddMinutes(r.U16()), NpgsqlDbType.Timestamp); break;
+                Set(Tds.Base1900.AddDays((int)r.U32()).AddTicks((long)Math.Round(r.U32() * (TimeSpan.TicksPerSecond / 300.0))), NpgsqlDbType.Timestamp); break;
+            case (0x3A, _) or (0x6F, 4): Set(Tds.Base1900.AddDays(r.U16()).AddMinutes(r.U16()), NpgsqlDbType.Timestamp); break;
             case (0x3C, _) or (0x6E, 8): { long hi = (int)r.U32(); Set((hi << 32 | r.U32()) / 10000m, NpgsqlDbType.Numeric); break; }
             case (0x7A, _) or (0x6E, 4): Set((int)r.U32() / 10000m, NpgsqlDbType.Numeric); break;
             case (0x24, 16): Set(new Guid(b), NpgsqlDbType.Uuid); break;
@@ -273,9 +264,10 @@ sealed class Param
     {
         if (unicode) return Encoding.Unicode;
         int lcid = c[0] | c[1] << 8 | (c[2] & 0x0F) << 16, lang = lcid & 0x3FF;
-        int cp = c[4] != 0 ? 1252
-            : lang == 0x04 ? (lcid is 0x0804 or 0x1004 ? 936 : 950)
-            : lang switch { 0x11 => 932, 0x12 => 949, 0x19 or 0x22 or 0x23 => 1251, 0x08 => 1253, 0x1F => 1254, 0x0D => 1255, 0x01 => 1256, 0x1E => 874, 0x2A => 1258, 0x05 or 0x0E or 0x15 or 0x18 or 0x1A or 0x1B or 0x24 => 1250, _ => 1252 };
+        int cp = c[4] != 0 ? 1252 : lang switch
+        {
+            0x04 => lcid is 0x0804 or 0x1004 ? 936 : 950, 0x11 => 932, 0x12 => 949, 0x19 => 1251, 0x08 => 1253, 0x1F => 1254, _ => 1252,
+        };
         return Encoding.GetEncoding(cp);
     }
 }
