@@ -11,5 +11,8 @@ for i in $(seq 1 20); do
   [ $alive = 0 ] && break
   sleep 0.5
 done
+while read -r pid; do
+  [ -n "$pid" ] && kill -KILL "$pid" 2>/dev/null
+done < .run/pids
 [ -f .run/pgdata ] && rm -rf "$(cat .run/pgdata)"
 rm -f .run/pids .run/pgdata

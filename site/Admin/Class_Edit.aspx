@@ -14,7 +14,7 @@
 					<TD><asp:Label id="lTitle" runat="server"></asp:Label></TD>
 					<TD><asp:TextBox id="tbtitle" runat="server"></asp:TextBox>
 						<asp:RequiredFieldValidator id="Requiredfieldvalidator3" runat="server" ControlToValidate="tbtitle"
-							ErrorMessage="请输入名称" EnableClientScript="False"></asp:RequiredFieldValidator></TD>
+							ErrorMessage="请输入名称"></asp:RequiredFieldValidator></TD>
 				</TR>
 				<TR>
 					<TD><asp:Label id="l1" runat="server"></asp:Label></TD>

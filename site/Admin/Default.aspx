@@ -9,12 +9,12 @@
 				<TR>
 					<TD>用户名</TD>
 					<TD><asp:TextBox id="tname" runat="server"></asp:TextBox>
-						<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tname" ErrorMessage="*" EnableClientScript="False"></asp:RequiredFieldValidator></TD>
+						<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tname" ErrorMessage="*"></asp:RequiredFieldValidator></TD>
 				</TR>
 				<TR>
 					<TD>密码</TD>
 					<TD><asp:TextBox id="tpass" runat="server" TextMode="Password"></asp:TextBox>
-						<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tpass" ErrorMessage="*" EnableClientScript="False"></asp:RequiredFieldValidator></TD>
+						<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tpass" ErrorMessage="*"></asp:RequiredFieldValidator></TD>
 				</TR>
 				<TR>
 					<TD></TD>
