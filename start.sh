@@ -47,9 +47,12 @@ events { worker_connections 64; }
 http {
   access_log $run/nginx-access.log;
   client_body_temp_path $run; fastcgi_temp_path $run; proxy_temp_path $run;
+  # Mono names no charset: the pages are UTF-8, but the search page sets gb2312.
+  map \$uri \$page_charset { ~*^/admin/findmybbs\.aspx\$ gb2312; default utf-8; }
   server {
     listen 127.0.0.1:8080;
     root $top/site;
+    charset \$page_charset;
     location / {
       rewrite ^/admin/(.*)\$ /Admin/\$1 break;
       include /etc/nginx/fastcgi_params;

@@ -53,20 +53,45 @@ namespace person.Tests
             return Post(form);
         }
 
-        // The __doPostBack target of the link whose text is given, e.g. a grid's 删除 or a pager's 2.
-        public string LinkTarget(string text, int index = 0)
+        // The innermost table row whose text holds the given text, or null.
+        public IElement Row(string text)
         {
-            var links = Doc.QuerySelectorAll("a").Where(a => a.TextContent.Trim() == text && (a.GetAttribute("href") ?? "").Contains("__doPostBack")).ToList();
-            var href = WebUtility.HtmlDecode(links[index].GetAttribute("href"));
-            int start = href.IndexOf('\'') + 1;
-            return href.Substring(start, href.IndexOf('\'', start) - start);
+            return Doc.QuerySelectorAll("tr").LastOrDefault(tr => tr.TextContent.Contains(text));
         }
 
-        public string LinkArgument(string text, int index = 0)
+        // Follows a link by its text (within the row holding rowText, if given): a postback link posts
+        // the form back, any other link is fetched.
+        public Task<string> Click(string text, string rowText = null, params (string Name, string Value)[] fields)
         {
-            var href = Doc.QuerySelectorAll("a").Where(a => a.TextContent.Trim() == text && (a.GetAttribute("href") ?? "").Contains("__doPostBack")).ElementAt(index).GetAttribute("href");
-            var parts = WebUtility.HtmlDecode(href).Split('\'');
-            return parts[3];
+            var scope = rowText == null ? (IParentNode)Doc : Row(rowText);
+            return Follow(scope.QuerySelectorAll("a").First(a => a.TextContent.Trim() == text), fields);
+        }
+
+        private Task<string> Follow(IElement link, params (string Name, string Value)[] fields)
+        {
+            var href = WebUtility.HtmlDecode(link.GetAttribute("href"));
+            if (!href.Contains("__doPostBack")) return Get(new Uri(Url, href).ToString());
+            var parts = href.Split('\'');
+            return PostBack(parts[1], parts[3], fields);
+        }
+
+        // Pages a DataGrid forward (numeric or next/prev pager) until a row holds the text; returns that row or null.
+        public async Task<IElement> Find(string text)
+        {
+            for (int page = 2; Row(text) == null; page++)
+            {
+                var links = Doc.QuerySelectorAll("a").Where(a => (a.GetAttribute("href") ?? "").Contains("__doPostBack")).ToList();
+                var next = links.FirstOrDefault(a => a.TextContent.Trim() == page.ToString()) ?? links.LastOrDefault(a => a.TextContent.Trim() is "..." or ">");
+                if (next == null) return null;
+                await Follow(next);
+            }
+            return Row(text);
+        }
+
+        // The name of the form field that holds the given value, e.g. a grid's text box in edit mode.
+        public string FieldWith(string value)
+        {
+            return Doc.QuerySelectorAll("input").First(i => i.GetAttribute("value") == value).GetAttribute("name");
         }
 
         public string Text(string id)
@@ -81,7 +106,7 @@ namespace person.Tests
             foreach (var element in Doc.Forms[0].Elements)
             {
                 string name = element.GetAttribute("name");
-                if (name == null) continue;
+                if (name == null || element.HasAttribute("disabled")) continue;
                 if (element is IHtmlInputElement input)
                 {
                     if (input.Type == "submit" || input.Type == "image" || input.Type == "button") continue;
@@ -133,11 +158,11 @@ namespace person.Tests
             return Html;
         }
 
-        // A member registered on Reg.aspx and logged in on uLogin.aspx.
-        public static async Task<Browser> Member(string name)
+        // A member registered on Reg.aspx (of the given kind, else 0) and logged in on uLogin.aspx.
+        public static async Task<Browser> Member(string name, string kind = null)
         {
             var browser = new Browser();
-            await browser.Get("Reg.aspx");
+            await browser.Get(kind == null ? "Reg.aspx" : "Reg.aspx?kind=" + kind);
             await browser.Submit("Button1", ("txtUserName", name), ("txtPsw", "pw"), ("txtPsw1", "pw"));
             await browser.Get("uLogin.aspx");
             await browser.Submit("Button1", ("tname", name), ("tpass", "pw"));
@@ -151,6 +176,18 @@ namespace person.Tests
             await browser.Get("Admin/Default.aspx");
             await browser.Submit("ImageButton1", ("tname", "admin"), ("tpass", "admin"));
             return browser;
+        }
+
+        // A main category made on Admin/Info_Bmzd.aspx and a subcategory of it on Admin/Class_Add.aspx,
+        // both named name; returns their ids.
+        public static async Task<(int Category, int Sub)> Categories(string name)
+        {
+            var admin = await Admin();
+            await admin.Get("Admin/Info_Bmzd.aspx?tblName=大类");
+            await admin.Submit("AddButton", ("txtTitle", name), ("txtRate", "0"));
+            await admin.Get("Admin/Class_Add.aspx");
+            await admin.Submit("btnew", ("tbtitle", name), ("dplKind", name));
+            return ((int)Scalar("select id from 大类 where sName=$1", name), (int)Scalar("select id from tblClass where 名称=$1", name));
         }
 
         public static string Unique(string prefix)

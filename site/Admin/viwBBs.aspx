@@ -12,16 +12,12 @@
 				</TR>
 				<TR>
 					<TD colspan="2">
-						<asp:DataGrid id="DataGrid2" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="2">
+						<%-- DataGrid2 first gets the ads (内容 alone), then the thread: the edit link needs the thread's fields. --%>
+						<asp:DataGrid id="DataGrid2" runat="server" AutoGenerateColumns="True" Width="100%" CellPadding="2">
 							<HeaderStyle HorizontalAlign="Center" BackColor="#E2ECF4"></HeaderStyle>
 							<Columns>
-								<asp:BoundColumn DataField="标题" HeaderText="标题"></asp:BoundColumn>
-								<asp:BoundColumn DataField="内容" HeaderText="内容"></asp:BoundColumn>
-								<asp:BoundColumn DataField="人员ID" HeaderText="发布人"></asp:BoundColumn>
-								<asp:BoundColumn DataField="时间" HeaderText="时间"></asp:BoundColumn>
-								<asp:BoundColumn DataField="访问次数" HeaderText="访问次数"></asp:BoundColumn>
 								<asp:TemplateColumn>
-									<ItemTemplate><a href='../hfmyBBS_Add.aspx?did=<%# Eval("id") %>&amp;subCategoryid=<%# Eval("帖子Id") %>'>编辑</a></ItemTemplate>
+									<ItemTemplate><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("帖子Id") ? "<a href='../hfmyBBS_Add.aspx?did=" + Eval("id") + "&amp;subCategoryid=" + Eval("帖子Id") + "'>编辑</a>" : "" %></ItemTemplate>
 								</asp:TemplateColumn>
 							</Columns>
 						</asp:DataGrid>

@@ -485,6 +485,9 @@ namespace ASP {
         /// and any click handler, then rendering.
         /// </summary>
         public override void ProcessRequest(System.Web.HttpContext context) {
+            // The page answers in gb2312, so a browser posts its form in gb2312, while the
+            // application decodes requests as utf-8 (Mono takes <globalization> per application).
+            context.Request.ContentEncoding = System.Text.Encoding.GetEncoding("gb2312");
             base.ProcessRequest(context);
         }
     }
