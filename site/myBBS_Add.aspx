@@ -37,7 +37,7 @@
 									<TD align="center" bgColor="#F0F5F9" style="width: 91px; height: 24px;">&nbsp;
                                         <asp:Label ID="Label3" runat="server" Text="Label"></asp:Label></TD>
 									<TD style="width: 546px; height: 24px;">
-                                        <asp:TextBox ID="TextBox3" runat="server" style="display:none;"></asp:TextBox></TD>
+                                        <asp:TextBox ID="TextBox3" runat="server" TextMode="MultiLine" Rows="6" Columns="50"></asp:TextBox></TD>
 								</TR>
 								<TR>
 									<TD bgColor="#F0F5F9" style="width: 91px"></TD>

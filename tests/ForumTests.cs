@@ -39,6 +39,8 @@ namespace person.Tests
             var name = Browser.Unique("author");
             var author = await Browser.Member(name);
             var title = Browser.Unique("标题");
+            await author.Get("myBBS_Add.aspx?subCategoryid=" + sub);
+            Assert.NotNull(author.Doc.QuerySelector("textarea#TextBox3:not([style*='none'])"));  // the body can be typed
             int id = await Post(author, sub, title);
             Assert.Equal("/Admin/myBBS.aspx?subCategory=" + sub, author.Url.PathAndQuery);
             Assert.Contains(name, author.Row(title).TextContent);
@@ -117,6 +119,23 @@ namespace person.Tests
             Assert.Contains("回复内容", reader.Row(reply).TextContent);
             Assert.Equal("2", Cell(reader, title, "访问次数"));
             Assert.Equal(2, Browser.Scalar("select 访问次数 from tblBBS where id=$1", id));
+
+            // 25 rows, topic and replies: 20 a page, newest first; the hidden grid's pager shows no links.
+            Browser.Scalar("insert into tblBBS (标题, 回复ID) select $1 || n, $2 from generate_series(1, 23) n", reply + "-", id);
+            await reader.Get("Admin/viwBBs.aspx?id=" + id);
+            Assert.Empty(reader.Doc.QuerySelectorAll("a[href*='SqlPager1']"));
+            Assert.Equal(Enumerable.Range(4, 20).Reverse().Select(n => reply + "-" + n), ThreadTitles(reader));
+            await reader.PostBack("SqlPager2", "1");
+            Assert.Equal(new[] { reply + "-3", reply + "-2", reply + "-1", reply, title }, ThreadTitles(reader));
+            await reader.PostBack("SqlPager2", "0");
+            Assert.Equal(reply + "-23", ThreadTitles(reader)[0]);
+        }
+
+        private static List<string> ThreadTitles(Browser b)
+        {
+            var rows = b.Doc.QuerySelectorAll("#DataGrid2 tr").ToList();
+            int at = rows[0].Children.Select(td => td.TextContent.Trim()).ToList().IndexOf("标题");
+            return rows.Skip(1).Select(tr => tr.Children[at].TextContent.Trim()).ToList();
         }
 
         [Fact]
@@ -173,17 +192,20 @@ namespace person.Tests
         {
             var (_, sub) = await Browser.Categories(Browser.Unique("hot"));
             var member = await Browser.Member(Browser.Unique("hot"));
-            var one = Browser.Unique("一");
-            var two = Browser.Unique("二");
+            var tag = Browser.Unique("热");
+            var (none, one, three) = (tag + "零", tag + "一", tag + "三");
+            await Post(member, sub, none);
             int first = await Post(member, sub, one);
-            int second = await Post(member, sub, two);
+            int third = await Post(member, sub, three);
             await Reply(member, first, Browser.Unique("re"));
-            for (int i = 0; i < 2; i++) await Reply(member, second, Browser.Unique("re"));
+            for (int i = 0; i < 3; i++) await Reply(member, third, Browser.Unique("re"));
 
             await member.Get("Admin/hotBBS.aspx");
             var titles = Titles(member);
-            Assert.True(titles.IndexOf(two) >= 0 && titles.IndexOf(two) < titles.IndexOf(one));
-            Assert.Equal("2", Cell(member, two, "回复次数"));
+            Assert.True(titles.IndexOf(three) >= 0 && titles.IndexOf(three) < titles.IndexOf(one));
+            Assert.Equal("3", Cell(member, three, "回复次数"));
+            await member.Submit("Button1", ("TextBox1", tag));
+            Assert.Equal(new[] { three, one, none }, Titles(member));
         }
     }
 }

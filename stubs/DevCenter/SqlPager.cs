@@ -1,7 +1,8 @@
 // Stand-in for the third-party DevCenter.SqlPager web control, written from the site's calls.
 // DataBind runs SelectCommand on ConnectionString ordered by SortField (a column or an expression
 // such as "3000000-ID"), binds the current page of ItemsPerPage rows to the control named by
-// ControlToPaginate, and renders page links that post back and show that page.
+// ControlToPaginate, and renders page links that post back and show that page. A pager bound by
+// DataBindDataGrid pages that grid on SelectCommand as it is. No links show for a hidden control.
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -28,16 +29,20 @@ namespace DevCenter
         public PagerStyle PagerStyle { get { return (PagerStyle)Get("PagerStyle", PagerStyle.Digg); } set { ViewState["PagerStyle"] = value; } }
         public int CacheDuration { get { return (int)Get("CacheDuration", 0); } set { ViewState["CacheDuration"] = value; } }
         private int PageCount { get { return (int)Get("PageCount", 0); } set { ViewState["PageCount"] = value; } }
+        private bool AsIs { get { return (bool)Get("AsIs", false); } set { ViewState["AsIs"] = value; } }
+        private Control Target { get { return NamingContainer.FindControl(ControlToPaginate); } }
 
         public override void DataBind()
         {
-            BaseDataList target = (BaseDataList)NamingContainer.FindControl(ControlToPaginate);
-            target.DataSource = CurrentPage(SortField == "" ? SelectCommand : SelectCommand + " order by " + SortField);
+            BaseDataList target = (BaseDataList)Target;
+            target.DataSource = CurrentPage(SortField == "" || AsIs ? SelectCommand : SelectCommand + " order by " + SortField);
             target.DataBind();
         }
 
         public void DataBindDataGrid(DataGrid grid)
         {
+            ControlToPaginate = grid.ID;
+            AsIs = true;
             grid.DataSource = CurrentPage(SelectCommand);
             grid.DataBind();
         }
@@ -65,7 +70,7 @@ namespace DevCenter
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            if (PageCount < 2)
+            if (PageCount < 2 || !Target.Visible)
                 return;
             for (int i = 0; i < PageCount; i++)
             {

@@ -73,7 +73,7 @@ namespace person
 
 			MySqlPager myPager=new MySqlPager();
 
-			myPager.setAttribute(SqlPager1,"FavDataGrid",sql,"hfCount",50);
+			myPager.setAttribute(SqlPager1,"FavDataGrid",sql,"-hfCount",50);
 		}
 
 		protected void Button2_Click(object sender, System.EventArgs e)
