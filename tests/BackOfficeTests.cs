@@ -142,14 +142,15 @@ namespace person.Tests
             await admin.Click("编辑", name);
             Assert.Contains("alert('该名已存在，请修改')", await admin.Click("更新", null, (field, taken)));
             await admin.Click("更新", null, (field, name + "改"), (field.Replace("$t1", "$t2"), "33"), (field.Replace("$t1", "$t7"), "日本"));
-            Assert.EndsWith("/main.aspx", admin.Url.AbsolutePath);
+            Assert.Equal("/main.aspx?kind=" + kind, admin.Url.PathAndQuery);  // the list stays on its kind
+            Assert.NotNull(admin.Row(taken));
             Assert.Equal("33|日本", Browser.Scalar("select 年龄||'|'||国家 from tblUser where UserName=$1", name + "改"));
 
-            await admin.Get("main.aspx?kind=" + kind);
             await admin.Click("删除", name + "改");
-            Assert.EndsWith("/main.aspx", admin.Url.AbsolutePath);
+            Assert.Equal("/main.aspx?kind=" + kind, admin.Url.PathAndQuery);
+            Assert.Null(admin.Row(name + "改"));
+            Assert.NotNull(admin.Row(taken));
             Assert.Equal(0L, Browser.Scalar("select count(*) from tblUser where UserName=$1", name + "改"));
-            Assert.Equal(1L, Browser.Scalar("select count(*) from tblUser where UserName=$1", taken));
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace person
                 Session.Timeout = 60;
                 ExecuteSql("delete from tblUser where id=@id and kind=@kind", new SqlParameter("@id", uid), KindParameter());
                 Session["mymessage"] = "9";
-                Response.Redirect("main.aspx");
+                Response.Redirect("main.aspx?kind=" + Server.UrlEncode(Request.Params["kind"]));
         }
         protected void DataGrid1_EditCommand(object source, DataGridCommandEventArgs e)
         {
@@ -140,7 +140,7 @@ namespace person
             ExecuteSql("Update tblFormDaoJiao Set Name=@Name Where uid=@uid", new SqlParameter("@Name", u), new SqlParameter("@uid", userid));
             ExecuteSql("Update tblFormZhujiao Set Name=@Name Where uid=@uid", new SqlParameter("@Name", u), new SqlParameter("@uid", userid));
             Session["mymessage"] = "8";
-            Response.Redirect("main.aspx");
+            Response.Redirect("main.aspx?kind=" + Server.UrlEncode(Request.Params["kind"]));
         }
     }
 }
