@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using AngleSharp.Dom;
 using Xunit;
 
 namespace person.Tests
@@ -24,10 +25,9 @@ namespace person.Tests
 
         private static List<string> Titles(Browser b) => b.Doc.QuerySelectorAll("a[href^='viwBBs.aspx?id=']").Select(a => a.TextContent.Trim()).ToList();
 
-        // The cell of the row holding rowText under the grid header named header.
-        private static string Cell(Browser b, string rowText, string header)
+        // The cell of a grid row under the header named header.
+        private static string Cell(IElement row, string header)
         {
-            var row = b.Row(rowText);
             var headers = row.ParentElement.Children.First().Children.Select(td => td.TextContent.Trim()).ToList();
             return row.Children[headers.IndexOf(header)].TextContent.Trim();
         }
@@ -117,7 +117,7 @@ namespace person.Tests
             Assert.Contains("发贴标题:" + title, reader.Text("Label2"));
             Assert.Contains("正文", reader.Text("Label2"));
             Assert.Contains("回复内容", reader.Row(reply).TextContent);
-            Assert.Equal("2", Cell(reader, title, "访问次数"));
+            Assert.Equal("2", Cell(reader.Row(title), "访问次数"));
             Assert.Equal(2, Browser.Scalar("select 访问次数 from tblBBS where id=$1", id));
 
             // 25 rows, topic and replies: 20 a page, newest first; the hidden grid's pager shows no links.
@@ -131,12 +131,8 @@ namespace person.Tests
             Assert.Equal(reply + "-23", ThreadTitles(reader)[0]);
         }
 
-        private static List<string> ThreadTitles(Browser b)
-        {
-            var rows = b.Doc.QuerySelectorAll("#DataGrid2 tr").ToList();
-            int at = rows[0].Children.Select(td => td.TextContent.Trim()).ToList().IndexOf("标题");
-            return rows.Skip(1).Select(tr => tr.Children[at].TextContent.Trim()).ToList();
-        }
+        private static List<string> ThreadTitles(Browser b) =>
+            b.Doc.QuerySelectorAll("#DataGrid2 tr").Skip(1).Select(tr => Cell(tr, "标题")).ToList();
 
         [Fact]
         public async Task ReplyIsEditedAndDeletedByItsAuthorOnly()
@@ -203,7 +199,7 @@ namespace person.Tests
             await member.Get("Admin/hotBBS.aspx");
             var titles = Titles(member);
             Assert.True(titles.IndexOf(three) >= 0 && titles.IndexOf(three) < titles.IndexOf(one));
-            Assert.Equal("3", Cell(member, three, "回复次数"));
+            Assert.Equal("3", Cell(member.Row(three), "回复次数"));
             await member.Submit("Button1", ("TextBox1", tag));
             Assert.Equal(new[] { three, one, none }, Titles(member));
         }
