@@ -111,9 +111,15 @@ namespace person
             cmd.Parameters.AddWithValue("@Contact", Weight);
             cmd.Parameters.AddWithValue("@Age", Old);
             cmd.Parameters.AddWithValue("@Note", Node);
-            cmd.Parameters.AddWithValue("@UserName", Label1.Text);
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            cmd.Parameters.AddWithValue("@UserName", Server.HtmlDecode(Label1.Text));
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
             Response.Write("<script>alert('修改成功')</script>");
         }
         protected void Page_Load(object sender, EventArgs e)
@@ -121,7 +127,12 @@ namespace person
             if (!IsPostBack)
             {
                 newid = Request.Params["id"];
-                Label1.Text = newid;
+                if (newid != (string)Session["User"] && !Convert.ToBoolean(Session["admin"]))
+                {
+                    Response.Write("对不起参数有误");
+                    Response.End();
+                }
+                Label1.Text = Server.HtmlEncode(newid);
                 Label3.Text = "国家";
                 Label4.Text = "民族";
                 Label5.Text = "政治面貌";
@@ -160,7 +171,7 @@ namespace person
 
 
 
-                    if (Session["admin"].ToString() != "True")
+                    if (Convert.ToString(Session["admin"]) != "True")
                     {
                         txtWeight.Enabled = true;
                     }
@@ -169,6 +180,7 @@ namespace person
                 else
                 {
                     dr.Close();
+                    conn.Close();
                     Response.Write("对不起参数有误");
                     Response.End();
                 }

@@ -90,7 +90,14 @@ namespace person.admin
 			comm.Parameters.AddWithValue("@title",tbtitle.Text.Trim());
 			// DropDownList.Text returns the selected value, which here equals the displayed name.
 			comm.Parameters.AddWithValue("@kind",dplKind.Text);
-			comm.ExecuteNonQuery();
+			try
+			{
+				comm.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			Response.Write("新增成功" );
 		}
 	}

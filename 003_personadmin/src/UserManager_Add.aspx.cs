@@ -64,8 +64,14 @@ namespace person.admin
 			// decide how SQL Server converts them.
 			comm.Parameters.AddWithValue("@category",UsrDpl2.Vaule);
 			comm.Parameters.AddWithValue("@user",UsrDpl1.Vaule);
-			comm.ExecuteNonQuery();
-			conn.Close();
+			try
+			{
+				comm.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			// Redirect ends the response, so it must come after the connection is closed.
 			Response.Redirect("UserManager_Manage.aspx");
 		}
@@ -81,8 +87,14 @@ namespace person.admin
 			SqlCommand comm=new SqlCommand("update tbluser set subCategoryid=@subCategory where UserID=@user",conn);
 			comm.Parameters.AddWithValue("@subCategory",UsrDpl3.Vaule);
 			comm.Parameters.AddWithValue("@user",UsrDpl1.Vaule);
-			comm.ExecuteNonQuery();
-			conn.Close();
+			try
+			{
+				comm.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			Response.Redirect("UserManager_Manage.aspx");
 		}
 	}

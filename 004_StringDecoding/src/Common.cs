@@ -44,9 +44,14 @@ public class Common
             {
                 File.Delete(HttpContext.Current.Request.MapPath(relatep));
             }
-            DownloadFile(img, HttpContext.Current.Request.MapPath(relatep));
-
-            reval = StringDecoder.DecodeBase64Unicode("PGltZyBzcmM9dXBsb2FkL2ltZy8=") + relatep.Replace(StringDecoder.DecodeBase64Unicode("IC91cGxvYWQvaW1nLw=="), "") + StringDecoder.DecodeBase64Unicode("Pg==");
+            if (DownloadFile(img, HttpContext.Current.Request.MapPath(relatep)))
+            {
+                reval = StringDecoder.DecodeBase64Unicode("PGltZyBzcmM9dXBsb2FkL2ltZy8=") + relatep.Replace(StringDecoder.DecodeBase64Unicode("IC91cGxvYWQvaW1nLw=="), "") + StringDecoder.DecodeBase64Unicode("Pg==");
+            }
+            else
+            {
+                reval = m.Value;
+            }
         }
         else
         {
@@ -93,20 +98,29 @@ public class Common
                     {
                         ftpStream = File.Create(path);
                     }
-                    ftpStream.SetLength(fileSize);
-                    ftpStream.Write(reader.ReadBytes(fileSize), 0, fileSize);
-                    ftpStream.Close();
+                    using (ftpStream)
+                    {
+                        if (fileSize < 0)
+                        {
+                            reader.BaseStream.CopyTo(ftpStream);
+                        }
+                        else
+                        {
+                            ftpStream.SetLength(fileSize);
+                            ftpStream.Write(reader.ReadBytes(fileSize), 0, fileSize);
+                        }
+                    }
+                    reval = true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    mstrerr = ex.ToString();
                 }
                 finally
                 {
                     reader.Close();
                     response.Close();
                 }
-                reval = true;
             }
         }
         return reval;
@@ -129,13 +143,23 @@ public class Common
 
         }
 
-        string chang = path.Substring(path.LastIndexOf(StringDecoder.DecodeBase64Unicode("Lg==")));
+        int index = path.LastIndexOf(StringDecoder.DecodeBase64Unicode("Lg=="));
+        string chang = index < 0 ? "" : path.Substring(index);
 
         string attach = GetFileName();
 
         string upath = Folders + attach + chang;
 
         string ppath = HttpContext.Current.Server.MapPath(upath);
+
+        // The server would run a saved page or config file, so only plain extensions other than those are kept.
+        string extension = Path.GetExtension(ppath);
+        if (!Regex.IsMatch(extension, @"^(\.\w+)?$") || Regex.IsMatch(extension, @"^\.(aspx?|as[acmhp]x|axd|config|cs|vb|master|svc|cshtml|vbhtml|rem|soap|shtml?|cer|asa)$", RegexOptions.IgnoreCase))
+        {
+
+            return "";
+
+        }
 
         if (File.Exists(ppath))
         {

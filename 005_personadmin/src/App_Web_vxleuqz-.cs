@@ -72,7 +72,12 @@ namespace person.admin {
             SqlCommand sqlupd = new SqlCommand(str, conn);
             sqlupd.Parameters.AddWithValue("@note", ss);
             sqlupd.Parameters.AddWithValue("@content", colb);
-            sqlupd.ExecuteNonQuery();
+            try {
+                sqlupd.ExecuteNonQuery();
+            }
+            finally {
+                conn.Close();
+            }
             Response.Write("新增成功");
         }
     }
@@ -176,6 +181,7 @@ namespace person {
             conn.Open();
             if ((txtUserName.Text.ToString().Length == 0)) {
                 Response.Write("<script>alert(\'会员名称未填写\')</script>");
+                conn.Close();
                 return;
             }
             string upstr;
@@ -227,15 +233,20 @@ namespace person {
             sqlupd.Parameters.AddWithValue("@weight", (object)Weight ?? string.Empty);
             sqlupd.Parameters.AddWithValue("@old", (object)old ?? string.Empty);
             sqlupd.Parameters.AddWithValue("@description", (object)description ?? string.Empty);
-            sqlupd.Parameters.AddWithValue("@userName", (object)Label1.Text ?? string.Empty);
-            sqlupd.ExecuteNonQuery();
+            sqlupd.Parameters.AddWithValue("@userName", (object)Server.HtmlDecode(Label1.Text) ?? string.Empty);
+            try {
+                sqlupd.ExecuteNonQuery();
+            }
+            finally {
+                conn.Close();
+            }
             Response.Write("<script>alert(\'修改成功\')</script>");
         }
         
         protected void Page_Load(object sender, EventArgs e) {
             if ((this.IsPostBack == false)) {
                 newid = this.Request.Params["id"];
-                Label1.Text = newid;
+                Label1.Text = Server.HtmlEncode(newid);
                 Label3.Text = "国家";
                 Label4.Text = "民族";
                 Label5.Text = "政治面貌";
@@ -270,13 +281,14 @@ namespace person {
                     TextBox8.Text = myReader["电话"].ToString();
                     TextBox9.Text = myReader["家庭地址"].ToString();
                     TextBox10.Text = myReader["email"].ToString();
-                    if ((Session["admin"].ToString() != "True")) {
+                    if ((Convert.ToString(Session["admin"]) != "True")) {
                         txtWeight.Enabled = true;
                     }
                     myReader.Close();
                 }
                 else {
                     myReader.Close();
+                    conn.Close();
                     Response.Write("对不起参数有误");
                     Response.End();
                 }

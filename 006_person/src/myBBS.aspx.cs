@@ -52,9 +52,9 @@ namespace person
 				sSubCid=Request.Params["subCategory"];
 				if(sSubCid!=null && !int.TryParse(sSubCid,out iTmp)) sSubCid=null;
 
-				// A missing "kind" hides the button only for non-admins; if "admin" is also absent
-				// from the session, the unboxing cast throws.
-				if(Session["kind"]==null && (bool)Session["admin"]==false)
+				// A missing "kind" hides the button only for non-admins; a session without "admin"
+				// counts as a non-admin.
+				if(Session["kind"]==null && Convert.ToBoolean(Session["admin"])==false)
 				{
 					Button2.Visible=false;
 				}			
@@ -80,14 +80,14 @@ namespace person
 				mStr = mStr + " where CategroyID="+sCid;
 			}
 
-			// When both ids are present, a second " where" is appended after the first, and these
-			// labels overwrite the category label set above.
+			// When both ids are present, the subcategory is added to the category's condition, and
+			// these labels overwrite the category label set above.
 			if(sSubCid != null) //如果传过来的参数不为空,参数为空的情况前面已经处理更上级折去了
 			{		
 				str = "select * from tblClass where id=" + sSubCid;//如果有这个类别就查找出相应的记录集,通过这个记录集可以知道相应的大类名称和子类名称
 				Label1.Text = db.LookUp(str,"大类");
 				Label2.Text = db.LookUp(str,"名称");
-				mStr = mStr + " where subCategoryid="+sSubCid;
+				mStr = mStr + (sCid!=null ? " and " : " where ") + "subCategoryid="+sSubCid;
 			}
 			// The redirect target travels in ToolTip, which view state keeps across the postback,
 			// so Button2_Click can read it without recomputing.

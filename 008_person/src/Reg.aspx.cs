@@ -21,16 +21,19 @@ namespace person
             if (this.txtUserName.Text.ToString().Length == 0)
             {
                 Response.Write("<script>alert('会员名称未填写')</script>");
+                conn.Close();
                 return;
             }
             if (this.txtPsw.Text.ToString().Length == 0)
             {
                 Response.Write("<script>alert('密码未填写')</script>");
+                conn.Close();
                 return;
             }
             if (this.txtPsw.Text.ToString() != this.txtPsw1.Text.ToString())
             {
                 Response.Write("<script>alert('二次密码输入不正确')</script>");
+                conn.Close();
                 return;
             }
             String UserName;
@@ -57,6 +60,7 @@ namespace person
             if (Convert.ToString(check.ExecuteScalar()) != "0")
             {
                 Response.Write("<script>alert('会员名重复,请重新选择')</script>");
+                conn.Close();
                 return;
             }
 
@@ -89,12 +93,13 @@ namespace person
             cmd.Parameters.AddWithValue("@s13", s13);
             cmd.Parameters.AddWithValue("@s14", s14);
             cmd.ExecuteNonQuery();
-            Session["User"] = txtUserName.Text.ToString();
+            conn.Close();
             if (Session["admin"] != null)
             {
                 Response.Write("<script>alert('添加成功');window.mainFrame.location.reload('Reg.aspx?kind=1');</script>");
                 return;
             }
+            Session["User"] = txtUserName.Text.ToString();
             Response.Write("<script>alert('注册成功')</script>");
          
             Response.Write("<script>location.href='index.aspx';</script>");

@@ -13,7 +13,7 @@
 				<TR>
 					<TD colspan="2">
 						<%-- DataGrid2 first gets the ads (内容 alone), then the thread: the edit link needs the thread's fields. --%>
-						<asp:DataGrid id="DataGrid2" runat="server" AutoGenerateColumns="True" Width="100%" CellPadding="2">
+						<asp:DataGrid id="DataGrid2" runat="server" AutoGenerateColumns="True" Width="100%" CellPadding="2" OnItemDataBound="DataGrid2_ItemDataBound">
 							<HeaderStyle HorizontalAlign="Center" BackColor="#E2ECF4"></HeaderStyle>
 							<Columns>
 								<asp:TemplateColumn>

@@ -123,7 +123,7 @@ namespace person
         public string Vaule
         {
             get { return dplBm.SelectedItem.Value; }
-            set { dplBm.SelectedItem.Value = value; }
+            set { dplBm.SelectedValue = value; }
         }
 
        

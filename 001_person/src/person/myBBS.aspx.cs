@@ -50,7 +50,7 @@ namespace person
 				Label1.Text="发贴人:"+Server.HtmlEncode(Convert.ToString(db.LookUp(tmpSql2,"人员ID")));
 				Label1.Text=Label1.Text+"<br><br>发贴时间:"+Server.HtmlEncode(Convert.ToString(db.LookUp(tmpSql2,"时间")));
 				Label2.Text="发贴标题:"+Server.HtmlEncode(Convert.ToString(db.LookUp(tmpSql2,"标题")));
-				Label2.Text=Label2.Text+"<br><br>"+db.LookUp(tmpSql2,"内容");
+				Label2.Text=Label2.Text+"<br><br>"+Server.HtmlEncode(db.LookUp(tmpSql2,"内容"));
 				tmpSql=tmpSql+" where 回复ID="+sCid;
 			}
 			if(sCid!=null)

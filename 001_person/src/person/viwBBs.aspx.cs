@@ -37,5 +37,17 @@ namespace person
             //调用DataBind方法将数据绑定到页面
             SqlPager1.DataBindDataGrid(DataGrid1);
         }
+
+        // The thread's columns are generated from its fields, so each text is encoded as the labels' are.
+        protected void DataGrid2_ItemDataBound(object sender, DataGridItemEventArgs e)
+        {
+            foreach (TableCell cell in e.Item.Cells)
+            {
+                if (cell.Controls.Count == 0 && cell.Text != "&nbsp;")
+                {
+                    cell.Text = Server.HtmlEncode(cell.Text);
+                }
+            }
+        }
     }
 }

@@ -51,11 +51,21 @@ namespace person
 
             SqlCommand myComm = new SqlCommand(str1, myConn);
 
-            myComm.ExecuteNonQuery();
+            try
+            {
 
-            myComm.Connection.Close();
+                myComm.ExecuteNonQuery();
 
-            myConn.Close();
+            }
+
+            finally
+            {
+
+                myComm.Connection.Close();
+
+                myConn.Close();
+
+            }
 
         }
 
@@ -77,9 +87,19 @@ namespace person
 
             SqlDataAdapter da = new SqlDataAdapter(strSql, myConn);
 
-            da.Fill(ds);
+            try
+            {
 
-            myConn.Close();
+                da.Fill(ds);
+
+            }
+
+            finally
+            {
+
+                myConn.Close();
+
+            }
 
             if (ds.Tables[0].Rows.Count == 0)
             {
@@ -119,9 +139,19 @@ namespace person
 
             DataSet Ds = new DataSet();
 
-            Da.Fill(Ds);
+            try
+            {
 
-            myConn.Close();
+                Da.Fill(Ds);
+
+            }
+
+            finally
+            {
+
+                myConn.Close();
+
+            }
 
             return Ds;
 

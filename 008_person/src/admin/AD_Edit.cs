@@ -38,9 +38,15 @@ namespace person.admin
 				da.SelectCommand.Parameters.AddWithValue("@id", (object)newid ?? DBNull.Value);
 
 				System.Data.DataSet ds=new DataSet();
-				da.Fill(ds,"tbl广告");
-				dr=ds.Tables["tbl广告"].Rows[0];
-				conn.Close();
+				try
+				{
+					da.Fill(ds,"tbl广告");
+					dr=ds.Tables["tbl广告"].Rows[0];
+				}
+				finally
+				{
+					conn.Close();
+				}
 				TextBox1.Text=dr["备注"].ToString();
 				TextBox3.Text=dr["内容"].ToString();
 

@@ -40,7 +40,7 @@ namespace person.admin
 				if(did+""!="")
 				{
 					string authID=null;
-					if ((bool)Session["admin"]) 
+					if (Convert.ToBoolean(Session["admin"])) 
 					{							
 						isme=true;
 					}
@@ -51,7 +51,8 @@ namespace person.admin
 						isme=true;
 					}
 					string sessionCategory=(string)Session["Categoryid"];
-					if (sessionCategory!=null && sessionCategory==Request.Params["Categoryid"])
+					string topicID=db1.LookUp("select * from 人员回复 where id=" + ToSqlId(did), "帖子Id");
+					if (sessionCategory!=null && sessionCategory==db1.LookUp("select * from viwBBs where id=" + ToSqlId(topicID), "CategroyID"))
 					{
 						isme=true;
 					}
@@ -62,10 +63,11 @@ namespace person.admin
 					}
 					if (isme) 
 					{
-						if ((string)Session["kind"]==null && (bool)Session["admin"]==false) 
+						if ((string)Session["kind"]==null && Convert.ToBoolean(Session["admin"])==false) 
 						{
 							GotoBackur();
 						}
+						ViewState["did"]=did;
 						Button2.Visible=true;
 						Button1.Visible=true;
 						btnew.Visible=false;
@@ -134,8 +136,14 @@ namespace person.admin
 			command.Parameters.AddWithValue("@authID", authID ?? "");
 			command.Parameters.AddWithValue("@neirong", neirong);
 			command.Parameters.AddWithValue("@huifuID", huifuID ?? "");
-			command.ExecuteNonQuery();
-			conn.Close();
+			try
+			{
+				command.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			// Redirect back
 			Response.Redirect("Admin/viwBBs.aspx?id="+huifuID);
 		}
@@ -151,7 +159,7 @@ namespace person.admin
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
 			string did;
-			did=Request.Params["did"];
+			did=(string)ViewState["did"];
 			string strSql= "delete tblbbs  where ID = " + ToSqlId(did);
 			db1.ExeSql(strSql);
 			GotoBackur();
@@ -167,7 +175,7 @@ namespace person.admin
 			string neirong=TextBox3.Text.Trim();
 			neirong=neirong.Replace("'","''");
 			string did;
-			did=Request.Params["did"];
+			did=(string)ViewState["did"];
 			
 			string strSql= "update tblbbs set 标题='" + biaoti + "',内容='"+ neirong +"' where id=" + ToSqlId(did);
 			db1.ExeSql(strSql);

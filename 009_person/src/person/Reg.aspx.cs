@@ -19,10 +19,17 @@ namespace person
 			myConnection.Open();
 
 			SqlCommand myCommand =new SqlCommand("Update tblUser set    申请认证='"+1+"' where UserName=@UserName",myConnection);
-			myCommand.Parameters.AddWithValue("@UserName",this.Label1.Text);
+			myCommand.Parameters.AddWithValue("@UserName",Server.HtmlDecode(this.Label1.Text));
 
 
-			myCommand.ExecuteNonQuery();		
+			try
+			{
+				myCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 
 			Response.Write("<script>alert('申请成功,请等待管理员审核')</script>");
 
@@ -33,7 +40,7 @@ namespace person
 			if (!IsPostBack) 
 			{
 				this.newid=Request.Params["id"];
-				this.Label1.Text=newid;
+				this.Label1.Text=Server.HtmlEncode(newid);
 			}
 		}
 	}

@@ -55,7 +55,7 @@ namespace person
 
 
                     if (myRow["isApply"].ToString() == "1")
-                        Session["admin"] = false;
+                        Session["admin"] = true;
                     else
                         Session["admin"] = false; 
                      
@@ -72,12 +72,16 @@ namespace person
                     Response.Write("<script>alert('对不起，出错了');</script>");
                     Response.Write("<script>parent.location.href='index.aspx';</script>");
                 }
-                myCommand.Connection.Close();
-                myConnection.Close();
             }
             catch
             {
+                Session["User"] = null;
                 Response.Write("<script>alert('对不起，出错了');</script>");
+            }
+            finally
+            {
+                myCommand.Connection.Close();
+                myConnection.Close();
             }
         }
     }

@@ -60,13 +60,16 @@ namespace person.admin
 					Session["admin"]=false;		//不是系统管理员
 					Response.Redirect ("fail.htm");
 				}
-				myCommand.Connection.Close();
-				myConnection.Close();
 			}
 			catch
 			{
 				Response.Write("<script>alert('对不起，出错了')</script>");
 			
+			}
+			finally
+			{
+				myCommand.Connection.Close();
+				myConnection.Close();
 			}
 		
 		}

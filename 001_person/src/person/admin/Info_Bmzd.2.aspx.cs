@@ -74,10 +74,19 @@ namespace person.admin
 			strSQL+=")values(";
 			strSQL+="@sName1,@iDesc1";
 			strSQL+=")";
+			objConnection = DB.createConn();
 			objCommand = new SqlCommand(strSQL,objConnection);
 			objCommand.Parameters.Add(new SqlParameter("@sName1",SqlDbType.VarChar,50)).Value = cn;
 			objCommand.Parameters.Add(new SqlParameter("@iDesc1",SqlDbType.Int)).Value=sort;
-			return objCommand.ExecuteNonQuery();
+			objConnection.Open();
+			try
+			{
+				return objCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				objConnection.Close();
+			}
 
 
 		}

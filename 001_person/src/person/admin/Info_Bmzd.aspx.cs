@@ -40,7 +40,7 @@ namespace person.admin
 				tblName = (string)Session["tblName"];
 			}
 
-			if (tblName != null && System.Text.RegularExpressions.Regex.IsMatch(tblName, @"^[\w\.\[\]]+$"))
+			if (tblName == "大类" || tblName == "bmzd")
 			{
 				Label1.Text = tblName.ToString();//显示标示
 			}
@@ -146,6 +146,7 @@ namespace person.admin
 			thisAdapter.SelectCommand.Parameters.AddWithValue("@id", EditButton.ToolTip);
 			DataSet thisDataSet = new DataSet();
 			thisAdapter.Fill(thisDataSet,tblName);
+			thisConnection.Close();
 
 			DataRow dr=thisDataSet.Tables[tblName].Rows[0];
 			return dr[strField].ToString();
@@ -162,6 +163,7 @@ namespace person.admin
 			thisAdapter.SelectCommand.Parameters.AddWithValue("@id", EditButton.ToolTip);
 			DataSet thisDataSet = new DataSet();
 			thisAdapter.Fill(thisDataSet,tblName);
+			thisConnection.Close();
 
 			DataRow dr=thisDataSet.Tables[tblName].Rows[0];
 			return dr[strField].ToString();

@@ -90,7 +90,14 @@ namespace person.admin
 			SqlCommand myCommand = new SqlCommand(sql, myConnection);
 			myCommand.Parameters.AddWithValue("@UserID", sId);
 			myConnection.Open();
-			myCommand.ExecuteNonQuery();
+			try
+			{
+				myCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 			try
 			{
 				datanew();

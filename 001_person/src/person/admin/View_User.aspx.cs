@@ -67,8 +67,14 @@ namespace person.admin
 			SqlCommand myCommand = new SqlCommand("delete from tblUser where UserID=@UserID", myConnection);
 			myCommand.Parameters.AddWithValue("@UserID", sId);
 			myConnection.Open();
-			myCommand.ExecuteNonQuery();
-			myConnection.Close();
+			try
+			{
+				myCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 			try
 			{
 				datanew();

@@ -31,7 +31,7 @@ namespace person.admin
 		
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			if((bool)Session["admin"])
+			if(Convert.ToBoolean(Session["admin"]))
 			{
 				slinK="left.aspx";
 			}

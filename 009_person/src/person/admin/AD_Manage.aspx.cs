@@ -98,7 +98,14 @@ namespace person.admin
 
 			myConnection.Open();
 			
-			myCommand.ExecuteNonQuery();
+			try
+			{
+				myCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 			try
 			{
 				datanew();

@@ -27,20 +27,21 @@ namespace person.admin
 				if ((id+"")!="")
 				{
 					string authorstring=null;
-					if ((bool)Session["admin"]==true) 
+					if (Convert.ToBoolean(Session["admin"])==true) 
 						ployer=true;   
 					authorstring=db1.LookUp("select * from tblbbs where id=" + NumericId(id),"人员ID");
 					if (authorstring==(string)Session["User"])
 						ployer=true;   
-					if (((string)Session["Categoryid"]==Request.Params["Categoryid"])&&((string)Session["Categoryid"]+"" !=""))
+					if (((string)Session["Categoryid"]==db1.LookUp("select * from viwBBs where id=" + NumericId(id),"CategroyID"))&&((string)Session["Categoryid"]+"" !=""))
 						ployer=true;   
-					if (((string)Session["subCategoryid"]==Request.Params["subCategoryid"])&&((string)Session["subCategoryid"]+"" !=""))
+					if (((string)Session["subCategoryid"]==db1.LookUp("select * from tblbbs where id=" + NumericId(id),"类别ID"))&&((string)Session["subCategoryid"]+"" !=""))
 						ployer=true;   
 					
 					if (ployer)
 					{
-						if (((string)Session["kind"]==null)&&((bool)Session["admin"]==false))
+						if (((string)Session["kind"]==null)&&(Convert.ToBoolean(Session["admin"])==false))
 							GotoBackur();
+						ViewState["did"]=id;
 						Button2.Visible=true;
 						Button1.Visible=true;				
 						btnew.Visible=false;		
@@ -109,7 +110,14 @@ namespace person.admin
 			myCommand.Parameters.AddWithValue("@content",content);
 			myCommand.Parameters.AddWithValue("@subCategory",subCategory+"");
 
-			myCommand.ExecuteNonQuery();
+			try
+			{
+				myCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 			Response.Redirect("Admin/myBBS.aspx?subCategory="+subCategory); 
 
 		}
@@ -127,7 +135,7 @@ namespace person.admin
 		}
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
-			string stamp=NumericId(Request.Params["did"]);
+			string stamp=NumericId((string)ViewState["did"]);
 			string sqlstr="delete tblbbs  where 回复ID = "+ stamp+"or id="+stamp;
 			db1.ExeSql(sqlstr);
 			GotoBackur();
@@ -146,7 +154,7 @@ namespace person.admin
 			title=title.Replace("'","''");
 			
 
-			string stamp=NumericId(Request.Params["did"]);
+			string stamp=NumericId((string)ViewState["did"]);
 			string sqlstr="update tblbbs set 标题='"+title+"',内容='"+content+"' where id="+stamp;
 			db1.ExeSql(sqlstr);			
 			GotoBackur();
