@@ -31,6 +31,18 @@ namespace person.Tests
             await guest.Get("Admin/Default.aspx");
             await guest.Get("Admin/manage.aspx");
             Assert.Equal("fuleft.aspx", guest.Doc.QuerySelector("frame[name=slinK]").GetAttribute("src"));
+            var visitor = new Browser();
+            await visitor.Get("Admin/manage.aspx");
+            Assert.Equal("fuleft.aspx", visitor.Doc.QuerySelector("frame[name=slinK]").GetAttribute("src"));
+
+            var name = Browser.Unique("apply");
+            await Browser.Member(name);
+            Browser.Scalar("update tblUser set isApply=1 where UserName=$1", name);
+            var applied = new Browser();
+            await applied.Get("uLogin.aspx");
+            await applied.Submit("Button1", ("tname", name), ("tpass", "pw"));
+            await applied.Get("admin/manage.aspx");
+            Assert.Equal("left.aspx", applied.Doc.QuerySelector("frame[name=slinK]").GetAttribute("src"));
         }
 
         [Theory]

@@ -44,6 +44,8 @@ namespace person.Tests
             Assert.Null(admin.Row(name + "改"));
             Assert.Equal(0L, Browser.Scalar("select count(*) from 大类 where id=$1", id));
             Assert.Contains("表数据丢失!", await new Browser().Get("Admin/Info_Bmzd.aspx"));
+            Assert.Contains("表数据丢失!", await admin.Get("Admin/Info_Bmzd.aspx?tblName=admin"));
+            Assert.DoesNotContain(admin.Doc.QuerySelectorAll("td"), td => td.TextContent == "admin");
         }
 
         [Fact]

@@ -63,13 +63,39 @@ namespace person.Tests
         [Fact]
         public async Task AnotherMemberIsSentBackFromEditingATopic()
         {
-            var (_, sub) = await Browser.Categories(Browser.Unique("refuse"));
+            var (category, sub) = await Browser.Categories(Browser.Unique("refuse"));
             var title = Browser.Unique("标题");
             int id = await Post(await Browser.Member(Browser.Unique("author")), sub, title);
             var other = await Browser.Member(Browser.Unique("other"));
             await other.Get("myBBS_Add.aspx?did=" + id + "&subCategoryid=" + sub);
             Assert.Equal("/Admin/myBBS.aspx?subCategory=" + sub, other.Url.PathAndQuery);
+            await other.Get("myBBS_Add.aspx?did=" + id + "&subCategoryid=0");
+            Assert.Equal("/Admin/myBBS.aspx?subCategory=0", other.Url.PathAndQuery);
+            await other.Get("myBBS_Add.aspx?did=" + id + "&Categoryid=0");
+            Assert.Equal("/Admin/myBBS.aspx?Categoryid=0", other.Url.PathAndQuery);
+
+            // The edit form of the other member's own topic, posted back for the first topic.
+            var own = Browser.Unique("own");
+            int ownId = await Post(other, sub, own);
+            await other.Get("myBBS_Add.aspx?did=" + ownId + "&subCategoryid=" + sub);
+            other.Doc.Forms[0].SetAttribute("action", "myBBS_Add.aspx?did=" + id + "&subCategoryid=" + sub);
+            await other.Submit("Button2", ("TextBox1", own + "改"));
             Assert.Equal(title, Browser.Scalar("select 标题 from tblBBS where id=$1", id));
+            Assert.Equal(own + "改", Browser.Scalar("select 标题 from tblBBS where id=$1", ownId));
+            await other.Get("myBBS_Add.aspx?did=" + ownId + "&subCategoryid=" + sub);
+            other.Doc.Forms[0].SetAttribute("action", "myBBS_Add.aspx?did=" + id + "&subCategoryid=" + sub);
+            await other.Submit("Button1");
+            Assert.Equal(1L, Browser.Scalar("select count(*) from tblBBS where id=$1", id));
+
+            // A moderator of the topic's category may edit it.
+            var moderator = Browser.Unique("mod");
+            await Browser.Member(moderator);
+            Browser.Scalar("update tblUser set Categoryid=$1 where UserName=$2", category, moderator);
+            var mod = new Browser();
+            await mod.Get("uLogin.aspx");
+            await mod.Submit("Button1", ("tname", moderator), ("tpass", "pw"));
+            await mod.Get("myBBS_Add.aspx?did=" + id);
+            Assert.Equal(title, mod.Text("TextBox1"));
         }
 
         [Fact]
@@ -80,7 +106,7 @@ namespace person.Tests
             var member = await Browser.Member(Browser.Unique("lister"));
             for (int i = 1; i <= 21; i++) await Post(member, sub, name + "-" + i);
 
-            foreach (var page in new[] { "Admin/myBBS.aspx?subCategory=" + sub, "Admin/myBBS.aspx?Categoryid=" + category })
+            foreach (var page in new[] { "Admin/myBBS.aspx?subCategory=" + sub, "Admin/myBBS.aspx?Categoryid=" + category, "Admin/myBBS.aspx?Categoryid=" + category + "&subCategory=" + sub })
             {
                 await member.Get(page);
                 Assert.Equal(name, member.Text("Label1"));
@@ -101,7 +127,7 @@ namespace person.Tests
             var author = Browser.Unique("author");
             var member = await Browser.Member(author);
             var title = Browser.Unique("主题");
-            int id = await Post(member, sub, title, "正文");
+            int id = await Post(member, sub, title, "<b>正文</b>");
             var admin = await Browser.Admin();
             await admin.Get("AD_Add.aspx");
             await admin.Submit("btnew", ("TextBox1", Browser.Unique("ad")), ("TextBox3", "广告"));  // the page binds the ads first
@@ -115,7 +141,8 @@ namespace person.Tests
 
             Assert.Contains("发贴人:" + author, reader.Text("Label1"));
             Assert.Contains("发贴标题:" + title, reader.Text("Label2"));
-            Assert.Contains("正文", reader.Text("Label2"));
+            Assert.Contains("<b>正文</b>", reader.Text("Label2"));
+            Assert.Equal("<b>正文</b>", Cell(reader.Row(title), "内容"));
             Assert.Contains("回复内容", reader.Row(reply).TextContent);
             Assert.Equal("2", Cell(reader.Row(title), "访问次数"));
             Assert.Equal(2, Browser.Scalar("select 访问次数 from tblBBS where id=$1", id));
@@ -154,6 +181,14 @@ namespace person.Tests
             var other = await Browser.Member(Browser.Unique("other"));
             await other.Get(edit);
             Assert.Equal("/Admin/viwBBs.aspx?id=" + topic, other.Url.PathAndQuery);
+            await other.Get(edit + "&Categoryid=0");
+            Assert.Equal("/Admin/viwBBs.aspx?id=" + topic, other.Url.PathAndQuery);
+            int own = await Reply(other, topic, Browser.Unique("re"));
+            await other.Get("hfmyBBS_Add.aspx?did=" + own + "&subCategoryid=" + topic);
+            other.Doc.Forms[0].SetAttribute("action", edit);
+            await other.Submit("Button1");
+            Assert.Equal(1L, Browser.Scalar("select count(*) from tblBBS where id=$1", id));
+            Assert.Equal(0L, Browser.Scalar("select count(*) from tblBBS where id=$1", own));
             await member.Get(edit);
             await member.Submit("Button1");
             Assert.Equal("/Admin/viwBBs.aspx?id=" + topic, member.Url.PathAndQuery);

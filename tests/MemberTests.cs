@@ -80,6 +80,9 @@ namespace person.Tests
             Assert.Contains("alert('会员名称未填写')", await b.Submit("Button1", ("txtUserName", ""), ("txtOld", "9")));
             Assert.Equal(0L, Browser.Scalar("select count(*) from tblUser where UserName=$1 and 年龄='9'", name));
             Assert.Contains("对不起参数有误", await b.Get("edit.aspx?id=" + Browser.Unique("nobody")));
+            var other = await Browser.Member(Browser.Unique("other"));
+            Assert.Contains("对不起参数有误", await other.Get("edit.aspx?id=" + name));
+            Assert.Null(other.Doc.GetElementById("txtUserName"));
         }
 
         [Fact]
@@ -90,6 +93,8 @@ namespace person.Tests
             await b.Get("sqEdit.aspx?id=" + name);
             Assert.Contains("alert('申请成功,请等待管理员审核')", await b.Submit("Button1"));
             Assert.Equal(1, Browser.Scalar("select 申请认证 from tblUser where UserName=$1", name));
+            await b.Get("sqEdit.aspx?id=" + System.Uri.EscapeDataString("<b>" + name + "</b>"));
+            Assert.Equal("<b>" + name + "</b>", b.Text("Label1"));
         }
 
         [Fact]
