@@ -152,7 +152,7 @@ public class Common
 
         string ppath = HttpContext.Current.Server.MapPath(upath);
 
-        // The server would run a saved page or config file, so only plain extensions other than those are kept.
+        // The server would run a page, script or config file saved here: only other plain extensions are saved.
         string extension = Path.GetExtension(ppath);
         if (!Regex.IsMatch(extension, @"^(\.\w+)?$") || Regex.IsMatch(extension, @"^\.(aspx?|as[acmhp]x|axd|config|cs|vb|master|svc|cshtml|vbhtml|rem|soap|shtml?|cer|asa)$", RegexOptions.IgnoreCase))
         {
