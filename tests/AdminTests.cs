@@ -39,8 +39,7 @@ namespace person.Tests
             await Browser.Member(name);
             Browser.Scalar("update tblUser set isApply=1 where UserName=$1", name);
             var applied = new Browser();
-            await applied.Get("uLogin.aspx");
-            await applied.Submit("Button1", ("tname", name), ("tpass", "pw"));
+            await applied.LogIn(name);
             await applied.Get("admin/manage.aspx");
             Assert.Equal("left.aspx", applied.Doc.QuerySelector("frame[name=slinK]").GetAttribute("src"));
         }

@@ -164,9 +164,15 @@ namespace person.Tests
             var browser = new Browser();
             await browser.Get(kind == null ? "Reg.aspx" : "Reg.aspx?kind=" + kind);
             await browser.Submit("Button1", ("txtUserName", name), ("txtPsw", "pw"), ("txtPsw1", "pw"));
-            await browser.Get("uLogin.aspx");
-            await browser.Submit("Button1", ("tname", name), ("tpass", "pw"));
+            await browser.LogIn(name);
             return browser;
+        }
+
+        // Logs a member registered by Member in on uLogin.aspx.
+        public async Task LogIn(string name)
+        {
+            await Get("uLogin.aspx");
+            await Submit("Button1", ("tname", name), ("tpass", "pw"));
         }
 
         // The admin logged in on Admin/Default.aspx.

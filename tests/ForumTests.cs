@@ -92,8 +92,7 @@ namespace person.Tests
             await Browser.Member(moderator);
             Browser.Scalar("update tblUser set Categoryid=$1 where UserName=$2", category, moderator);
             var mod = new Browser();
-            await mod.Get("uLogin.aspx");
-            await mod.Submit("Button1", ("tname", moderator), ("tpass", "pw"));
+            await mod.LogIn(moderator);
             await mod.Get("myBBS_Add.aspx?did=" + id);
             Assert.Equal(title, mod.Text("TextBox1"));
         }
