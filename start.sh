@@ -11,7 +11,7 @@ if [ -s "$run/pids" ]; then ./stop.sh; fi
 mkdir -p "$run"
 : > "$run/pids"
 
-if [ ! -f site/bin/person.dll ] || [ -n "$(find 0*_* stubs/DevCenter StringResource.txt person.csproj -newer site/bin/person.dll -type f | head -1)" ]; then
+if [ ! -f site/bin/person.dll ] || [ -n "$(find src stubs/DevCenter StringResource.txt person.csproj -newer site/bin/person.dll -type f | head -1)" ]; then
   dotnet build -nologo -v q person.csproj
 fi
 stand_in=stubs/SqlServer/bin/Release/net10.0/SqlServer.dll

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeBehind="Lanroro.aspx.cs" Inherits="person.Reg2" %>
+<%@ Page Language="C#" CodeBehind="edit.aspx.cs" Inherits="person.Reg2" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeBehind="hfmyBBS_Add.cs" ValidateRequest="false" Inherits="person.admin.hfmyBBS_Add" %>
+<%@ Page Language="C#" CodeBehind="hfmyBBS_Add.aspx.cs" ValidateRequest="false" Inherits="person.admin.hfmyBBS_Add" %>
 <HTML>
 	<HEAD>
 		<title>回复帖子</title>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeBehind="Reg.aspx.cs" Inherits="person.Reg3" %>
+<%@ Page Language="C#" CodeBehind="Reg3.cs" Inherits="person.Reg3" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
