@@ -47,15 +47,15 @@ namespace ASP
         private void @__BuildControl__control2(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
             @__ctrl.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Center;
             @__ctrl.BackColor = System.Drawing.Color.White;
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(40)), ((int)(71)), ((int)(117)));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(40, 71, 117);
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.Implementation.SingleFileGenerator", "8.0.0.0")]
         private void @__BuildControl__control3(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
             @__ctrl.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Center;
-            @__ctrl.BackColor = System.Drawing.Color.FromArgb(((int)(247)), ((int)(246)), ((int)(243)));
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(51)), ((int)(51)), ((int)(51)));
+            @__ctrl.BackColor = System.Drawing.Color.FromArgb(247, 246, 243);
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -64,7 +64,7 @@ namespace ASP
             @__ctrl.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Center;
             @__ctrl.ForeColor = System.Drawing.Color.White;
             @__ctrl.VerticalAlign = System.Web.UI.WebControls.VerticalAlign.Middle;
-            @__ctrl.BackColor = System.Drawing.Color.FromArgb(((int)(93)), ((int)(123)), ((int)(157)));
+            @__ctrl.BackColor = System.Drawing.Color.FromArgb(93, 123, 157);
             @__ctrl.Font.Bold = true;
         }
 
@@ -120,15 +120,9 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.Implementation.SingleFileGenerator", "8.0.0.0")]
         private void @__BuildControl__control5(System.Web.UI.WebControls.DataGridColumnCollection @__ctrl) {
-            System.Web.UI.WebControls.BoundColumn __ctrl1;
-            __ctrl1 = this.@__BuildControl__control6();
-            @__ctrl.Add(__ctrl1);
-            System.Web.UI.WebControls.HyperLinkColumn __ctrl2;
-            __ctrl2 = this.@__BuildControl__control8();
-            @__ctrl.Add(__ctrl2);
-            System.Web.UI.WebControls.ButtonColumn __ctrl3;
-            __ctrl3 = this.@__BuildControl__control9();
-            @__ctrl.Add(__ctrl3);
+            @__ctrl.Add(this.@__BuildControl__control6());
+            @__ctrl.Add(this.@__BuildControl__control8());
+            @__ctrl.Add(this.@__BuildControl__control9());
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -137,7 +131,7 @@ namespace ASP
             @__ctrl.VerticalAlign = System.Web.UI.WebControls.VerticalAlign.Middle;
             @__ctrl.Font.Size = System.Web.UI.WebControls.FontUnit.Larger;
             @__ctrl.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Center;
-            @__ctrl.BackColor = System.Drawing.Color.FromArgb(((int)(40)), ((int)(71)), ((int)(117)));
+            @__ctrl.BackColor = System.Drawing.Color.FromArgb(40, 71, 117);
             @__ctrl.ForeColor = System.Drawing.Color.White;
             @__ctrl.Mode = System.Web.UI.WebControls.PagerMode.NumericPages;
         }
@@ -145,7 +139,7 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.Implementation.SingleFileGenerator", "8.0.0.0")]
         private void @__BuildControl__control12(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.BackColor = System.Drawing.Color.FromArgb(((int)(93)), ((int)(123)), ((int)(157)));
+            @__ctrl.BackColor = System.Drawing.Color.FromArgb(93, 123, 157);
             @__ctrl.Font.Bold = true;
             @__ctrl.ForeColor = System.Drawing.Color.White;
         }
@@ -153,15 +147,15 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.Implementation.SingleFileGenerator", "8.0.0.0")]
         private void @__BuildControl__control13(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.BackColor = System.Drawing.Color.FromArgb(((int)(153)), ((int)(153)), ((int)(153)));
+            @__ctrl.BackColor = System.Drawing.Color.FromArgb(153, 153, 153);
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.Implementation.SingleFileGenerator", "8.0.0.0")]
         private void @__BuildControl__control14(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.BackColor = System.Drawing.Color.FromArgb(((int)(226)), ((int)(222)), ((int)(214)));
+            @__ctrl.BackColor = System.Drawing.Color.FromArgb(226, 222, 214);
             @__ctrl.Font.Bold = true;
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(51)), ((int)(51)), ((int)(51)));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -179,7 +173,7 @@ namespace ASP
             @__ctrl.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Center;
             @__ctrl.AllowSorting = true;
             @__ctrl.CellPadding = 4;
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(51)), ((int)(51)), ((int)(51)));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
             this.@__BuildControl__control2(@__ctrl.AlternatingItemStyle);
             this.@__BuildControl__control3(@__ctrl.ItemStyle);
             this.@__BuildControl__control4(@__ctrl.HeaderStyle);
@@ -202,9 +196,7 @@ namespace ASP
             @__ctrl.Method = "post";
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(15441, 380, false));
-            System.Web.UI.WebControls.DataGrid @__ctrl1;
-            @__ctrl1 = this.@__BuildControldgnew();
-            @__parser.AddParsedSubObject(@__ctrl1);
+            @__parser.AddParsedSubObject(this.@__BuildControldgnew());
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</TD>\r\n\t\t\t\t\t</TR>\r\n\t\t\t\t</TABLE>\r\n\t\t\t</FONT>\r\n\t\t"));
             return @__ctrl;
         }
@@ -215,9 +207,7 @@ namespace ASP
             this.InitializeCulture();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(15821, 456, true));
-            System.Web.UI.HtmlControls.HtmlForm @__ctrl1;
-            @__ctrl1 = this.@__BuildControlForm1();
-            @__parser.AddParsedSubObject(@__ctrl1);
+            @__parser.AddParsedSubObject(this.@__BuildControlForm1());
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t</body>\r\n</HTML>\r\n"));
         }
 

@@ -168,10 +168,8 @@ namespace ASP {
         /// its own literal and its own DataBinding handler.
         /// </summary>
         private void __BuildControl__control5(System.Web.UI.Control @__ctrl) {
-            System.Web.UI.DataBoundLiteralControl __ctrl1;
-            __ctrl1 = this.__BuildControl__control6();
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
-            __parser.AddParsedSubObject(__ctrl1);
+            __parser.AddParsedSubObject(this.__BuildControl__control6());
         }
         
         /// <summary>
@@ -179,7 +177,7 @@ namespace ASP {
         /// 200 pixels, against the 80 pixels used by the other columns.
         /// </summary>
         private void __BuildControl__control7(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(131)))), ((int)(((byte)(236)))));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(15, 131, 236);
             @__ctrl.Width = new System.Web.UI.WebControls.Unit(200D, System.Web.UI.WebControls.UnitType.Pixel);
         }
         
@@ -201,7 +199,7 @@ namespace ASP {
         }
         
         private void __BuildControl__control10(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(131)))), ((int)(((byte)(236)))));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(15, 131, 236);
             @__ctrl.Width = new System.Web.UI.WebControls.Unit(80D, System.Web.UI.WebControls.UnitType.Pixel);
         }
         
@@ -225,7 +223,7 @@ namespace ASP {
         }
         
         private void __BuildControl__control13(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(131)))), ((int)(((byte)(236)))));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(15, 131, 236);
             @__ctrl.Width = new System.Web.UI.WebControls.Unit(80D, System.Web.UI.WebControls.UnitType.Pixel);
         }
         
@@ -247,7 +245,7 @@ namespace ASP {
         }
         
         private void __BuildControl__control16(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(131)))), ((int)(((byte)(236)))));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(15, 131, 236);
             @__ctrl.Width = new System.Web.UI.WebControls.Unit(80D, System.Web.UI.WebControls.UnitType.Pixel);
         }
         
@@ -270,7 +268,7 @@ namespace ASP {
         }
         
         private void __BuildControl__control19(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(131)))), ((int)(((byte)(236)))));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(15, 131, 236);
             @__ctrl.Width = new System.Web.UI.WebControls.Unit(80D, System.Web.UI.WebControls.UnitType.Pixel);
         }
         
@@ -293,7 +291,7 @@ namespace ASP {
         }
         
         private void __BuildControl__control22(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(131)))), ((int)(((byte)(236)))));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(15, 131, 236);
             @__ctrl.Width = new System.Web.UI.WebControls.Unit(80D, System.Web.UI.WebControls.UnitType.Pixel);
         }
         
@@ -315,7 +313,7 @@ namespace ASP {
         }
         
         private void __BuildControl__control25(System.Web.UI.WebControls.TableItemStyle @__ctrl) {
-            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(131)))), ((int)(((byte)(236)))));
+            @__ctrl.ForeColor = System.Drawing.Color.FromArgb(15, 131, 236);
             @__ctrl.Width = new System.Web.UI.WebControls.Unit(80D, System.Web.UI.WebControls.UnitType.Pixel);
         }
         
@@ -341,27 +339,13 @@ namespace ASP {
         /// these Add calls reorders the grid's columns.
         /// </summary>
         private void __BuildControl__control3(System.Web.UI.WebControls.DataGridColumnCollection @__ctrl) {
-            System.Web.UI.WebControls.TemplateColumn __ctrl1;
-            __ctrl1 = this.__BuildControl__control4();
-            @__ctrl.Add(__ctrl1);
-            System.Web.UI.WebControls.BoundColumn __ctrl2;
-            __ctrl2 = this.__BuildControl__control9();
-            @__ctrl.Add(__ctrl2);
-            System.Web.UI.WebControls.BoundColumn __ctrl3;
-            __ctrl3 = this.__BuildControl__control12();
-            @__ctrl.Add(__ctrl3);
-            System.Web.UI.WebControls.BoundColumn __ctrl4;
-            __ctrl4 = this.__BuildControl__control15();
-            @__ctrl.Add(__ctrl4);
-            System.Web.UI.WebControls.BoundColumn __ctrl5;
-            __ctrl5 = this.__BuildControl__control18();
-            @__ctrl.Add(__ctrl5);
-            System.Web.UI.WebControls.BoundColumn __ctrl6;
-            __ctrl6 = this.__BuildControl__control21();
-            @__ctrl.Add(__ctrl6);
-            System.Web.UI.WebControls.BoundColumn __ctrl7;
-            __ctrl7 = this.__BuildControl__control24();
-            @__ctrl.Add(__ctrl7);
+            @__ctrl.Add(this.__BuildControl__control4());
+            @__ctrl.Add(this.__BuildControl__control9());
+            @__ctrl.Add(this.__BuildControl__control12());
+            @__ctrl.Add(this.__BuildControl__control15());
+            @__ctrl.Add(this.__BuildControl__control18());
+            @__ctrl.Add(this.__BuildControl__control21());
+            @__ctrl.Add(this.__BuildControl__control24());
         }
         
         /// <summary>
@@ -419,33 +403,19 @@ namespace ASP {
             @__ctrl.Method = "post";
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             __parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(13177, 390, false));
-            System.Web.UI.WebControls.TextBox __ctrl0;
-            __ctrl0 = this.__BuildControlTextBox1();
-            __parser.AddParsedSubObject(__ctrl0);
+            __parser.AddParsedSubObject(this.__BuildControlTextBox1());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n                                        "));
-            System.Web.UI.WebControls.RadioButton __ctrl1;
-            __ctrl1 = this.__BuildControlRadioButton1();
-            __parser.AddParsedSubObject(__ctrl1);
+            __parser.AddParsedSubObject(this.__BuildControlRadioButton1());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n                                        "));
-            System.Web.UI.WebControls.RadioButton __ctrl2;
-            __ctrl2 = this.__BuildControlRadioButton2();
-            __parser.AddParsedSubObject(__ctrl2);
+            __parser.AddParsedSubObject(this.__BuildControlRadioButton2());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</td>\r\n                                    <td align=\"right\" colspan=\"3\" style=\"width: 741px; text-align: left; height: 34px;\">\r\n                                        &nbsp;\r\n                                        "));
-            System.Web.UI.WebControls.Button __ctrl3;
-            __ctrl3 = this.__BuildControlButton1();
-            __parser.AddParsedSubObject(__ctrl3);
+            __parser.AddParsedSubObject(this.__BuildControlButton1());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n                                        "));
-            System.Web.UI.WebControls.Button __ctrl4;
-            __ctrl4 = this.__BuildControlButton2();
-            __parser.AddParsedSubObject(__ctrl4);
+            __parser.AddParsedSubObject(this.__BuildControlButton2());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</td>\r\n                                </tr>\r\n                                <tr>\r\n                                    <td align=\"right\" colspan=\"4\" style=\"text-align: center\">\r\n\t\t\t"));
-            System.Web.UI.WebControls.DataGrid __ctrl5;
-            __ctrl5 = this.__BuildControlFavDataGrid();
-            __parser.AddParsedSubObject(__ctrl5);
+            __parser.AddParsedSubObject(this.__BuildControlFavDataGrid());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t"));
-            DevCenter.SqlPager __ctrl6;
-            __ctrl6 = this.__BuildControlSqlPager1();
-            __parser.AddParsedSubObject(__ctrl6);
+            __parser.AddParsedSubObject(this.__BuildControlSqlPager1());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n            &nbsp;&nbsp;</td>\r\n                                </tr>\r\n                            </table>\r\n\t\t"));
             return @__ctrl;
         }
@@ -459,9 +429,7 @@ namespace ASP {
             // The opening markup comes from the shared string resource rather than an inline
             // literal, so SetStringResourcePointer has to run before this method.
             __parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(13567, 486, true));
-            System.Web.UI.HtmlControls.HtmlForm __ctrl1;
-            __ctrl1 = this.__BuildControlForm1();
-            __parser.AddParsedSubObject(__ctrl1);
+            __parser.AddParsedSubObject(this.__BuildControlForm1());
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t</body>\r\n</HTML>\r\n"));
         }
         
