@@ -16,19 +16,17 @@ public class Common
 
     public string GetText(string str)
     {
-        string str1 = Regex.Replace(str, StringDecoder.DecodeBase64Unicode("PGltZyBzcmM9MCA="), new MatchEvaluator(arreplace));
-        return str1;
+        return Regex.Replace(str, StringDecoder.DecodeBase64Unicode("PGltZyBzcmM9MCA="), new MatchEvaluator(arreplace));
     }
 
     private string arreplace(Match m)
     {
         string reval = "";
         string img = m.Value;
-        string innerImg = "";
-        innerImg = img.Substring(5);
+        string innerImg = img.Substring(5);
         innerImg = innerImg.Substring(0, innerImg.IndexOf(StringDecoder.DecodeBase64Unicode("PiA=")));
         Regex re = new Regex(StringDecoder.DecodeBase64Unicode("aHR0cC8vKD8hMjcuMC4wLjEpKD8hbG9jYWxob3N0KShbXD0iXCdcIF0rKS9naQ=="));
-        Match mm = re.Match(innerImg.ToString());
+        Match mm = re.Match(innerImg);
 
         if (mm.Success)
         {
@@ -75,7 +73,7 @@ public class Common
         }
         catch (WebException ex)
         {
-            mstrerr = ex.Message.ToString();
+            mstrerr = ex.Message;
         }
         catch (Exception ex)
         {
@@ -89,25 +87,25 @@ public class Common
                 int fileSize = Convert.ToInt32(response.ContentLength);
                 try
                 {
-                    FileStream ftpStream;
+                    FileStream fileStream;
                     if (File.Exists(HttpContext.Current.Request.MapPath(StringDecoder.DecodeBase64Unicode("cmVhZGltZy5hc3B4"))))
                     {
-                        ftpStream = File.OpenWrite(path);
+                        fileStream = File.OpenWrite(path);
                     }
                     else
                     {
-                        ftpStream = File.Create(path);
+                        fileStream = File.Create(path);
                     }
-                    using (ftpStream)
+                    using (fileStream)
                     {
                         if (fileSize < 0)
                         {
-                            reader.BaseStream.CopyTo(ftpStream);
+                            reader.BaseStream.CopyTo(fileStream);
                         }
                         else
                         {
-                            ftpStream.SetLength(fileSize);
-                            ftpStream.Write(reader.ReadBytes(fileSize), 0, fileSize);
+                            fileStream.SetLength(fileSize);
+                            fileStream.Write(reader.ReadBytes(fileSize), 0, fileSize);
                         }
                     }
                     reval = true;

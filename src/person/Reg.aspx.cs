@@ -18,19 +18,19 @@ namespace person
             SqlConnection conn;
             conn = DB.createConn();
             conn.Open();
-            if (this.txtUserName.Text.ToString().Length == 0)
+            if (this.txtUserName.Text.Length == 0)
             {
                 Response.Write("<script>alert('会员名称未填写')</script>");
                 conn.Close();
                 return;
             }
-            if (this.txtPsw.Text.ToString().Length == 0)
+            if (this.txtPsw.Text.Length == 0)
             {
                 Response.Write("<script>alert('密码未填写')</script>");
                 conn.Close();
                 return;
             }
-            if (this.txtPsw.Text.ToString() != this.txtPsw1.Text.ToString())
+            if (this.txtPsw.Text != this.txtPsw1.Text)
             {
                 Response.Write("<script>alert('二次密码输入不正确')</script>");
                 conn.Close();
@@ -40,19 +40,19 @@ namespace person
             String Psw;
             String Gender;
             String Age;
-            String Node;
-            String Zh;
+            String Note;
+            String Contact;
 
-            String s5 = TextBox1.Text.Trim();
-            String s6 = TextBox2.Text.Trim();
-            String s7 = TextBox3.Text.Trim();
-            String s8 = TextBox4.Text.Trim();
-            String s9 = TextBox5.Text.Trim();
-            String s10 = TextBox6.Text.Trim();
-            String s11 = TextBox7.Text.Trim();
-            String s12 = TextBox8.Text.Trim();
-            String s13 = TextBox9.Text.Trim();
-            String s14 = TextBox10.Text.Trim();
+            String country = TextBox1.Text.Trim();
+            String nation = TextBox2.Text.Trim();
+            String political = TextBox3.Text.Trim();
+            String married = TextBox4.Text.Trim();
+            String school = TextBox5.Text.Trim();
+            String education = TextBox6.Text.Trim();
+            String major = TextBox7.Text.Trim();
+            String phone = TextBox8.Text.Trim();
+            String address = TextBox9.Text.Trim();
+            String email = TextBox10.Text.Trim();
             UserName = txtUserName.Text;
                                          
             SqlCommand check = new SqlCommand("select count(1) from tblUser  where UserName=@UserName", conn);
@@ -67,8 +67,8 @@ namespace person
             Psw = txtPsw.Text;
             Gender = dplSex.Text;
             Age = txtOld.Text;
-            Node = txtNode.Text;
-            Zh = txtZh.Text;
+            Note = txtNode.Text;
+            Contact = txtZh.Text;
 
 
             string strsql = "Insert into tblUser(UserName,Psw,性别,年龄,备注,KIND,联系方式,国家, 民族, 政治面貌, 婚否, 毕业院校, 学历, 专业, 电话, 家庭地址, email) values (@UserName, @Psw, @Gender, @Age, @Node, @Kind, @Zh, @s5, @s6, @s7, @s8, @s9, @s10, @s11, @s12, @s13, @s14)";
@@ -79,19 +79,19 @@ namespace person
             cmd.Parameters.AddWithValue("@Psw", Psw);
             cmd.Parameters.AddWithValue("@Gender", Gender);
             cmd.Parameters.AddWithValue("@Age", Age);
-            cmd.Parameters.AddWithValue("@Node", Node);
+            cmd.Parameters.AddWithValue("@Node", Note);
             cmd.Parameters.AddWithValue("@Kind", kind ?? "");
-            cmd.Parameters.AddWithValue("@Zh", Zh);
-            cmd.Parameters.AddWithValue("@s5", s5);
-            cmd.Parameters.AddWithValue("@s6", s6);
-            cmd.Parameters.AddWithValue("@s7", s7);
-            cmd.Parameters.AddWithValue("@s8", s8);
-            cmd.Parameters.AddWithValue("@s9", s9);
-            cmd.Parameters.AddWithValue("@s10", s10);
-            cmd.Parameters.AddWithValue("@s11", s11);
-            cmd.Parameters.AddWithValue("@s12", s12);
-            cmd.Parameters.AddWithValue("@s13", s13);
-            cmd.Parameters.AddWithValue("@s14", s14);
+            cmd.Parameters.AddWithValue("@Zh", Contact);
+            cmd.Parameters.AddWithValue("@s5", country);
+            cmd.Parameters.AddWithValue("@s6", nation);
+            cmd.Parameters.AddWithValue("@s7", political);
+            cmd.Parameters.AddWithValue("@s8", married);
+            cmd.Parameters.AddWithValue("@s9", school);
+            cmd.Parameters.AddWithValue("@s10", education);
+            cmd.Parameters.AddWithValue("@s11", major);
+            cmd.Parameters.AddWithValue("@s12", phone);
+            cmd.Parameters.AddWithValue("@s13", address);
+            cmd.Parameters.AddWithValue("@s14", email);
             cmd.ExecuteNonQuery();
             conn.Close();
             if (Session["admin"] != null)
@@ -99,7 +99,7 @@ namespace person
                 Response.Write("<script>alert('添加成功');window.mainFrame.location.reload('Reg.aspx?kind=1');</script>");
                 return;
             }
-            Session["User"] = txtUserName.Text.ToString();
+            Session["User"] = txtUserName.Text;
             Response.Write("<script>alert('注册成功')</script>");
          
             Response.Write("<script>location.href='index.aspx';</script>");

@@ -91,64 +91,50 @@ namespace person {
         }
         
         protected void Button1_Click(object sender, EventArgs e) {
-            SqlConnection conn;
-            conn = DB.createConn();
+            SqlConnection conn = DB.createConn();
             conn.Open();
-            if ((txtUserName.Text.ToString().Length == 0)) {
+            if (txtUserName.Text.Length == 0) {
                 Response.Write("<script>alert(\'会员名称未填写\')</script>");
                 conn.Close();
                 return;
             }
             string upstr;
-            string psw;
-            string old;
-            string description;
-            string Weight;
-            string t;
-            string q;
-            string w;
-            string e1;
-            string a;
-            string sss;
-            string sss2;
-            t = TextBox1.Text.Trim();
-            q = TextBox2.Text.Trim();
-            w = TextBox3.Text.Trim();
-            e1 = TextBox4.Text.Trim();
-            a = TextBox5.Text.Trim();
-            sss = TextBox6.Text.Trim();
-            sss2 = TextBox7.Text.Trim();
-            string sj = TextBox8.Text.Trim();
-            string addr = TextBox9.Text.Trim();
-            string mail = TextBox10.Text.Trim();
-            string UserName;
-            UserName = txtUserName.Text;
-            psw = txtPsw.Text;
-            Weight = txtWeight.Text;
-            old = txtOld.Text;
-            description = txtNode.Text;
-            if (((string.Concat(psw, "")) != "")) {
+            string country = TextBox1.Text.Trim();
+            string nation = TextBox2.Text.Trim();
+            string political = TextBox3.Text.Trim();
+            string married = TextBox4.Text.Trim();
+            string school = TextBox5.Text.Trim();
+            string education = TextBox6.Text.Trim();
+            string major = TextBox7.Text.Trim();
+            string phone = TextBox8.Text.Trim();
+            string address = TextBox9.Text.Trim();
+            string email = TextBox10.Text.Trim();
+            string psw = txtPsw.Text;
+            string contact = txtWeight.Text;
+            string age = txtOld.Text;
+            string description = txtNode.Text;
+            if (psw != "") {
                 upstr = "Update tblUser set    国家=@t,民族=@q,政治面貌=@w,婚否=@e1,毕业院校=@a,学历=@sss,专业=@sss2,电话=@sj,家庭地址=@addr,email=@mail,Psw=@psw,联系方式=@weight,年龄=@old,备注=@description where UserName=@userName";
             }
             else {
                 upstr = "Update tblUser set   国家=@t,民族=@q,政治面貌=@w,婚否=@e1,毕业院校=@a,学历=@sss,专业=@sss2,电话=@sj,家庭地址=@addr,email=@mail, 联系方式=@weight,年龄=@old,备注=@description where UserName=@userName";
             }
             SqlCommand sqlupd = new SqlCommand(upstr, conn);
-            sqlupd.Parameters.AddWithValue("@t", t);
-            sqlupd.Parameters.AddWithValue("@q", q);
-            sqlupd.Parameters.AddWithValue("@w", w);
-            sqlupd.Parameters.AddWithValue("@e1", e1);
-            sqlupd.Parameters.AddWithValue("@a", a);
-            sqlupd.Parameters.AddWithValue("@sss", sss);
-            sqlupd.Parameters.AddWithValue("@sss2", sss2);
-            sqlupd.Parameters.AddWithValue("@sj", sj);
-            sqlupd.Parameters.AddWithValue("@addr", addr);
-            sqlupd.Parameters.AddWithValue("@mail", mail);
-            sqlupd.Parameters.AddWithValue("@psw", (object)psw ?? string.Empty);
-            sqlupd.Parameters.AddWithValue("@weight", (object)Weight ?? string.Empty);
-            sqlupd.Parameters.AddWithValue("@old", (object)old ?? string.Empty);
-            sqlupd.Parameters.AddWithValue("@description", (object)description ?? string.Empty);
-            sqlupd.Parameters.AddWithValue("@userName", (object)Server.HtmlDecode(Label1.Text) ?? string.Empty);
+            sqlupd.Parameters.AddWithValue("@t", country);
+            sqlupd.Parameters.AddWithValue("@q", nation);
+            sqlupd.Parameters.AddWithValue("@w", political);
+            sqlupd.Parameters.AddWithValue("@e1", married);
+            sqlupd.Parameters.AddWithValue("@a", school);
+            sqlupd.Parameters.AddWithValue("@sss", education);
+            sqlupd.Parameters.AddWithValue("@sss2", major);
+            sqlupd.Parameters.AddWithValue("@sj", phone);
+            sqlupd.Parameters.AddWithValue("@addr", address);
+            sqlupd.Parameters.AddWithValue("@mail", email);
+            sqlupd.Parameters.AddWithValue("@psw", psw);
+            sqlupd.Parameters.AddWithValue("@weight", contact);
+            sqlupd.Parameters.AddWithValue("@old", age);
+            sqlupd.Parameters.AddWithValue("@description", description);
+            sqlupd.Parameters.AddWithValue("@userName", Server.HtmlDecode(Label1.Text));
             try {
                 sqlupd.ExecuteNonQuery();
             }
@@ -159,7 +145,7 @@ namespace person {
         }
         
         protected void Page_Load(object sender, EventArgs e) {
-            if ((this.IsPostBack == false)) {
+            if (!IsPostBack) {
                 newid = this.Request.Params["id"];
                 Label1.Text = Server.HtmlEncode(newid);
                 Label3.Text = "国家";
@@ -175,17 +161,17 @@ namespace person {
                 SqlConnection conn = DB.createConn();
                 conn.Open();
                 SqlCommand cmd = new SqlCommand("select * from tblUser where UserName=@userName", conn);
-                cmd.Parameters.AddWithValue("@userName", (object)newid ?? string.Empty);
+                cmd.Parameters.AddWithValue("@userName", newid ?? string.Empty);
 
                 SqlDataReader myReader = cmd.ExecuteReader();
-                if (myReader.Read() == true) {
+                if (myReader.Read()) {
                     txtUserName.Text = myReader["UserName"].ToString();
                     txtPsw.Text = myReader["Psw"].ToString();
                     txtNode.Text = myReader["备注"].ToString();
                     txtWeight.Text = myReader["联系方式"].ToString();
                     txtOld.Text = myReader["年龄"].ToString();
                     Label2.Text = myReader["主要语言"].ToString();
-                    lblID.Text = (lblID.Text + ("会员子类:   " + myReader["会员子类"].ToString()));
+                    lblID.Text = lblID.Text + "会员子类:   " + myReader["会员子类"].ToString();
                     TextBox1.Text = myReader["国家"].ToString();
                     TextBox2.Text = myReader["民族"].ToString();
                     TextBox3.Text = myReader["政治面貌"].ToString();
@@ -196,7 +182,7 @@ namespace person {
                     TextBox8.Text = myReader["电话"].ToString();
                     TextBox9.Text = myReader["家庭地址"].ToString();
                     TextBox10.Text = myReader["email"].ToString();
-                    if ((Convert.ToString(Session["admin"]) != "True")) {
+                    if (Convert.ToString(Session["admin"]) != "True") {
                         txtWeight.Enabled = true;
                     }
                     myReader.Close();

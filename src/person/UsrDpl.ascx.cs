@@ -45,7 +45,7 @@ namespace person
         }
         private SqlParameter KindParameter()
         {
-            return new SqlParameter("@kind", (object)(Request.Params["kind"] ?? ""));
+            return new SqlParameter("@kind", Request.Params["kind"] ?? "");
         }
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -74,10 +74,10 @@ namespace person
             DataGrid1.EditItemIndex = e.Item.ItemIndex;
             DataGrid1.DataSource = GetTableSql("select * from tblUser where kind=@kind", KindParameter());
             DataGrid1.DataBind();
-            TextBox aaa = (TextBox)(DataGrid1.Items[DataGrid1.EditItemIndex].Cells[9].Controls[1]);
-            aaa.TextMode = TextBoxMode.MultiLine;
-            aaa.Height = Unit.Pixel(50);
-            aaa.Width = Unit.Pixel(200);
+            TextBox multiLineBox = (TextBox)(DataGrid1.Items[DataGrid1.EditItemIndex].Cells[9].Controls[1]);
+            multiLineBox.TextMode = TextBoxMode.MultiLine;
+            multiLineBox.Height = Unit.Pixel(50);
+            multiLineBox.Width = Unit.Pixel(200);
         }
         protected void DataGrid1_OnItemDataBound(object sender, DataGridItemEventArgs e)
         {

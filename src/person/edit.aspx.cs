@@ -48,7 +48,7 @@ namespace person
         {
             SqlConnection conn = DB.createConn();
             conn.Open();
-            if (txtUserName.Text.ToString().Length == 0)
+            if (txtUserName.Text.Length == 0)
             {
                 Response.Write("<script>alert('会员名称未填写')</script>");
                 conn.Close();
@@ -58,31 +58,31 @@ namespace person
 
 
 
-            string UserName, Psw, Old, Node, Weight;
+            string UserName, Psw, Age, Note, Contact;
 
-            string txtWeight1 = TextBox1.Text.Trim();  //国家
-            string txtOld2 = TextBox2.Text.Trim(); //民族
-            string txtOld3 = TextBox3.Text.Trim(); //政治面貌
-            string txtOld4 = TextBox4.Text.Trim(); //婚否
-            string txtOld5 = TextBox5.Text.Trim(); //毕业院校
-            string txtOld6 = TextBox6.Text.Trim(); //学历
-            string txtOld7 = TextBox7.Text.Trim(); //专业
-            string txtOld8 = TextBox8.Text.Trim(); //电话
-
-
-            string txtOld9 = TextBox9.Text.Trim(); //家庭地址
+            string country = TextBox1.Text.Trim();  //国家
+            string nation = TextBox2.Text.Trim(); //民族
+            string political = TextBox3.Text.Trim(); //政治面貌
+            string married = TextBox4.Text.Trim(); //婚否
+            string school = TextBox5.Text.Trim(); //毕业院校
+            string education = TextBox6.Text.Trim(); //学历
+            string major = TextBox7.Text.Trim(); //专业
+            string phone = TextBox8.Text.Trim(); //电话
 
 
-            string txtOld10 = TextBox10.Text.Trim(); //email
+            string address = TextBox9.Text.Trim(); //家庭地址
+
+
+            string email = TextBox10.Text.Trim(); //email
 
             UserName = txtUserName.Text;
             Psw = txtPsw.Text;
-            Old = txtOld.Text;
-            Node = txtNode.Text;
-            Weight = txtWeight.Text;
+            Age = txtOld.Text;
+            Note = txtNode.Text;
+            Contact = txtWeight.Text;
 
             string sql;
-            if (Psw + "" != "")
+            if (Psw != "")
             {
                 sql = "Update tblUser set    国家=@Country,民族=@Nation,政治面貌=@Political," +
                    "婚否=@Married,毕业院校=@School,学历=@Education," +
@@ -97,20 +97,20 @@ namespace person
             }
 
             SqlCommand cmd = new SqlCommand(sql, conn);
-            cmd.Parameters.AddWithValue("@Country", txtWeight1);
-            cmd.Parameters.AddWithValue("@Nation", txtOld2);
-            cmd.Parameters.AddWithValue("@Political", txtOld3);
-            cmd.Parameters.AddWithValue("@Married", txtOld4);
-            cmd.Parameters.AddWithValue("@School", txtOld5);
-            cmd.Parameters.AddWithValue("@Education", txtOld6);
-            cmd.Parameters.AddWithValue("@Major", txtOld7);
-            cmd.Parameters.AddWithValue("@Phone", txtOld8);
-            cmd.Parameters.AddWithValue("@Address", txtOld9);
-            cmd.Parameters.AddWithValue("@Email", txtOld10);
+            cmd.Parameters.AddWithValue("@Country", country);
+            cmd.Parameters.AddWithValue("@Nation", nation);
+            cmd.Parameters.AddWithValue("@Political", political);
+            cmd.Parameters.AddWithValue("@Married", married);
+            cmd.Parameters.AddWithValue("@School", school);
+            cmd.Parameters.AddWithValue("@Education", education);
+            cmd.Parameters.AddWithValue("@Major", major);
+            cmd.Parameters.AddWithValue("@Phone", phone);
+            cmd.Parameters.AddWithValue("@Address", address);
+            cmd.Parameters.AddWithValue("@Email", email);
             cmd.Parameters.AddWithValue("@Psw", Psw);
-            cmd.Parameters.AddWithValue("@Contact", Weight);
-            cmd.Parameters.AddWithValue("@Age", Old);
-            cmd.Parameters.AddWithValue("@Note", Node);
+            cmd.Parameters.AddWithValue("@Contact", Contact);
+            cmd.Parameters.AddWithValue("@Age", Age);
+            cmd.Parameters.AddWithValue("@Note", Note);
             cmd.Parameters.AddWithValue("@UserName", Server.HtmlDecode(Label1.Text));
             try
             {

@@ -45,13 +45,11 @@ namespace person {
         }
 
         void getData() {
-            DB myCommand=new DB();
             string strSelect="select * from [viwBBs]";
             MySqlPager pager=new MySqlPager();
             pager.setAttribute(SqlPager1,"FavDataGrid",  strSelect, "-ID", 50) ;
         }
         protected void Button1_Click(object sender, System.EventArgs e) {
-            DB myCommand=new DB();
             string strSelect="select * from [viwBBs]";
             string str=TextBox1.Text;
             // An empty box becomes "%", so the pattern is '%%%', which matches every non-null

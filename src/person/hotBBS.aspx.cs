@@ -37,8 +37,6 @@ namespace person
 		private void getData()
         {
 			
-			DB mdb=new DB();
-
 			string sql;
 			sql="select * from [viwBBs]";
 
@@ -51,8 +49,6 @@ namespace person
 
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
-            DB mdb=new DB();
-
 			string sql;
 			sql="select * from [viwBBs]";
 			string txt;

@@ -63,7 +63,6 @@ namespace person
 		}
 		private void getAD()
 		{
-			DB db=new DB();
 			string tmpSql="select 内容 from [tbl广告]";
 			MySqlPager pg=new MySqlPager();
             pg.setAttribute(this.SqlPager2, "DataGrid2", tmpSql, "100000-id", 20);

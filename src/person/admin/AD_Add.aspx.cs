@@ -40,7 +40,7 @@ namespace person.admin {
         }
         
         protected void Page_Load(object sender, EventArgs e) {
-            if (IsPostBack == false) {
+            if (!IsPostBack) {
                 Label1.Text = "备注";
                 Label3.Text = "内容";
             }
@@ -59,21 +59,18 @@ namespace person.admin {
         }
         
         private void addnew() {
-            string ss;
-            string colb;
-            ss = TextBox1.Text.Trim();
-            colb = TextBox3.Text.Trim();
+            string note = TextBox1.Text.Trim();
+            string content = TextBox3.Text.Trim();
             
             SqlConnection conn = DB.createConn();
             conn.Open();
-            string str;
-            str = "Insert into  tbl广告(备注,内容) values ( @note, @content)";
+            string str = "Insert into  tbl广告(备注,内容) values ( @note, @content)";
             
-            SqlCommand sqlupd = new SqlCommand(str, conn);
-            sqlupd.Parameters.AddWithValue("@note", ss);
-            sqlupd.Parameters.AddWithValue("@content", colb);
+            SqlCommand insert = new SqlCommand(str, conn);
+            insert.Parameters.AddWithValue("@note", note);
+            insert.Parameters.AddWithValue("@content", content);
             try {
-                sqlupd.ExecuteNonQuery();
+                insert.ExecuteNonQuery();
             }
             finally {
                 conn.Close();

@@ -77,15 +77,15 @@ namespace person.admin
 
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
-			string zh=TextBox1.Text.Trim();
-			zh=zh.Replace("'","''");
-			string nr=TextBox3.Text.Trim();
-			nr=nr.Replace("'","''");
+			string note=TextBox1.Text.Trim();
+			note=note.Replace("'","''");
+			string content=TextBox3.Text.Trim();
+			content=content.Replace("'","''");
 			int id;
 			int.TryParse(this.LID.Text, out id);
 
-			DB sql =new DB();
-			sql.ExeSql("Update tbl广告 set 备注='" + zh+"',内容='"+nr +"' where id=" +id ); 
+			DB db =new DB();
+			db.ExeSql("Update tbl广告 set 备注='" + note+"',内容='"+content +"' where id=" +id ); 
 			Response.Redirect("AD_Manage.aspx" );
 		}
 

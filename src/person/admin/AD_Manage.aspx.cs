@@ -32,15 +32,15 @@ namespace person.admin
 
 			string SqlStr = "select * from tbl广告";
 
-			SqlDataAdapter myCommand = new SqlDataAdapter(SqlStr,myConnection);
+			SqlDataAdapter myAdapter = new SqlDataAdapter(SqlStr,myConnection);
 
-			DataSet myDateSet = new DataSet();
+			DataSet myDataSet = new DataSet();
     
-			myCommand.Fill(myDateSet,"tbl广告");
+			myAdapter.Fill(myDataSet,"tbl广告");
 
 			dgnew.DataKeyField="id";
 
-			dgnew.DataSource=myDateSet.Tables["tbl广告"];
+			dgnew.DataSource=myDataSet.Tables["tbl广告"];
 
 			dgnew.DataBind();
 		}
@@ -132,16 +132,16 @@ namespace person.admin
 
 			string SqlStr = "select * from tbl广告 where   备注 like '%' + @keyword + '%' ";
 
-			SqlDataAdapter myCommand = new SqlDataAdapter(SqlStr,myConnection);
-			myCommand.SelectCommand.Parameters.AddWithValue("@keyword",this.TextBox1.Text);
+			SqlDataAdapter myAdapter = new SqlDataAdapter(SqlStr,myConnection);
+			myAdapter.SelectCommand.Parameters.AddWithValue("@keyword",this.TextBox1.Text);
 
-			DataSet myDateSet = new DataSet();
+			DataSet myDataSet = new DataSet();
     
-			myCommand.Fill(myDateSet,"tbl广告");
+			myAdapter.Fill(myDataSet,"tbl广告");
 
 			dgnew.DataKeyField="id";
 
-			dgnew.DataSource=myDateSet.Tables["tbl广告"];
+			dgnew.DataSource=myDataSet.Tables["tbl广告"];
 
 			dgnew.DataBind();
 		}

@@ -94,12 +94,12 @@ namespace person.admin
 			// 在此处放置用户代码以处理页面回发
 
 				string  title=tbtitle.Text.Trim();        
-				string t=t1.Text.Trim();
+				string kind=t1.Text.Trim();
 				SqlConnection conn=DB.createConn();
 				conn.Open();
 				SqlCommand comm=new SqlCommand("Update tblClass set 名称=@title,大类=@kind  where id=@id",conn);
 				comm.Parameters.AddWithValue("@title",title);
-				comm.Parameters.AddWithValue("@kind",t);
+				comm.Parameters.AddWithValue("@kind",kind);
 				comm.Parameters.AddWithValue("@id",LID.Text);
 				comm.ExecuteNonQuery();
 				conn.Close();

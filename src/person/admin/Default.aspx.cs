@@ -39,14 +39,14 @@ namespace person.admin
 		protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
             
-			string yk=md5(tpass.Text.Trim(),16);
+			string password=md5(tpass.Text.Trim(),16);
 			SqlConnection myConnection =DB.createConn();
 			myConnection.Open();
 			SqlCommand myCommand = new SqlCommand("select count(*) from admin where username=@username and userpass=@userpass",myConnection);
 			myCommand.Parameters.Add(new SqlParameter("@username", SqlDbType.VarChar,20));
 			myCommand.Parameters["@username"].Value=tname.Text.Trim();
 			myCommand.Parameters.Add(new SqlParameter("@userpass", SqlDbType.VarChar,50));
-			myCommand.Parameters["@userpass"].Value=yk; 
+			myCommand.Parameters["@userpass"].Value=password; 
 			try
 			{
 				int count=Convert.ToInt32(myCommand.ExecuteScalar()); //执行查询

@@ -24,9 +24,9 @@ namespace person.admin
 		private void datanew()
 		{
 			SqlConnection myConnection =DB.createConn();
-			SqlDataAdapter myCommand = new SqlDataAdapter("select * from tblUser", myConnection);
+			SqlDataAdapter myAdapter = new SqlDataAdapter("select * from tblUser", myConnection);
 			DataSet ds = new DataSet();
-			myCommand.Fill(ds,"tblUser");
+			myAdapter.Fill(ds,"tblUser");
 			dgnew.DataKeyField="Userid";
 			dgnew.DataSource = ds.Tables["tblUser"];
 			dgnew.DataBind();

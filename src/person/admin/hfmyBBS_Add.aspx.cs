@@ -33,7 +33,7 @@ namespace person.admin
 			{
 				string did;
 				did=Request.Params["did"];
-				bool isme=false;
+				bool canEdit=false;
 
 				Button2.Visible=false;
 				Button1.Visible=false;
@@ -42,26 +42,26 @@ namespace person.admin
 					string authID=null;
 					if (Convert.ToBoolean(Session["admin"])) 
 					{							
-						isme=true;
+						canEdit=true;
 					}
 					authID= db1.LookUp("select * from tblbbs where id=" + ToSqlId(did) ,"人员ID");
 					string sessionUser=(string)Session["User"];
 					if(sessionUser!=null && authID==sessionUser)
 					{
-						isme=true;
+						canEdit=true;
 					}
 					string sessionCategory=(string)Session["Categoryid"];
 					string topicID=db1.LookUp("select * from 人员回复 where id=" + ToSqlId(did), "帖子Id");
 					if (sessionCategory!=null && sessionCategory==db1.LookUp("select * from viwBBs where id=" + ToSqlId(topicID), "CategroyID"))
 					{
-						isme=true;
+						canEdit=true;
 					}
 					string sessionSubCategory=(string)Session["subCategoryid"];
 					if (sessionSubCategory!=null && sessionSubCategory==db1.LookUp("select * from tblbbs where id=" + ToSqlId(did) , "回复ID"))
 					{
-						isme=true;
+						canEdit=true;
 					}
-					if (isme) 
+					if (canEdit) 
 					{
 						if ((string)Session["kind"]==null && Convert.ToBoolean(Session["admin"])==false) 
 						{
@@ -81,7 +81,7 @@ namespace person.admin
 				}
 				else
 				{
-					isme=false;
+					canEdit=false;
 				}
 				Label1.Text="标题";
 				Label3.Text="内容";
@@ -149,9 +149,7 @@ namespace person.admin
 		}
 		private void GotoBackur()
 		{
-			string parentCode; 
-			parentCode= Request.Params["subCategory"];
-			parentCode= Request.Params["subCategoryid"];
+			string parentCode= Request.Params["subCategoryid"];
 			// Redirect back
 			Response.Redirect("Admin/viwBBs.aspx?id=" + parentCode );
 		}

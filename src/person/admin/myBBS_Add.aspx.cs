@@ -21,23 +21,23 @@ namespace person.admin
 			{
 
 				string id=Request.Params["did"];
-				bool ployer=false;
+				bool canEdit=false;
 				Button2.Visible=false;
 				Button1.Visible=false;
 				if ((id+"")!="")
 				{
 					string authorstring=null;
-					if (Convert.ToBoolean(Session["admin"])==true) 
-						ployer=true;   
+					if (Convert.ToBoolean(Session["admin"])) 
+						canEdit=true;   
 					authorstring=db1.LookUp("select * from tblbbs where id=" + NumericId(id),"人员ID");
 					if (authorstring==(string)Session["User"])
-						ployer=true;   
+						canEdit=true;   
 					if (((string)Session["Categoryid"]==db1.LookUp("select * from viwBBs where id=" + NumericId(id),"CategroyID"))&&((string)Session["Categoryid"]+"" !=""))
-						ployer=true;   
+						canEdit=true;   
 					if (((string)Session["subCategoryid"]==db1.LookUp("select * from tblbbs where id=" + NumericId(id),"类别ID"))&&((string)Session["subCategoryid"]+"" !=""))
-						ployer=true;   
+						canEdit=true;   
 					
-					if (ployer)
+					if (canEdit)
 					{
 						if (((string)Session["kind"]==null)&&(Convert.ToBoolean(Session["admin"])==false))
 							GotoBackur();
@@ -56,7 +56,7 @@ namespace person.admin
 
 				else
 				{
-					ployer=false;
+					canEdit=false;
 				}
 					
 				Label1.Text = "标题";
@@ -135,8 +135,8 @@ namespace person.admin
 		}
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
-			string stamp=NumericId((string)ViewState["did"]);
-			string sqlstr="delete tblbbs  where 回复ID = "+ stamp+"or id="+stamp;
+			string postId=NumericId((string)ViewState["did"]);
+			string sqlstr="delete tblbbs  where 回复ID = "+ postId+"or id="+postId;
 			db1.ExeSql(sqlstr);
 			GotoBackur();
 		}
@@ -154,8 +154,8 @@ namespace person.admin
 			title=title.Replace("'","''");
 			
 
-			string stamp=NumericId((string)ViewState["did"]);
-			string sqlstr="update tblbbs set 标题='"+title+"',内容='"+content+"' where id="+stamp;
+			string postId=NumericId((string)ViewState["did"]);
+			string sqlstr="update tblbbs set 标题='"+title+"',内容='"+content+"' where id="+postId;
 			db1.ExeSql(sqlstr);			
 			GotoBackur();
 		}
