@@ -120,9 +120,15 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Web.Implementation.SingleFileGenerator", "8.0.0.0")]
         private void @__BuildControl__control5(System.Web.UI.WebControls.DataGridColumnCollection @__ctrl) {
-            @__ctrl.Add(this.@__BuildControl__control6());
-            @__ctrl.Add(this.@__BuildControl__control8());
-            @__ctrl.Add(this.@__BuildControl__control9());
+            System.Web.UI.WebControls.BoundColumn __ctrl1;
+            __ctrl1 = this.@__BuildControl__control6();
+            @__ctrl.Add(__ctrl1);
+            System.Web.UI.WebControls.HyperLinkColumn __ctrl2;
+            __ctrl2 = this.@__BuildControl__control8();
+            @__ctrl.Add(__ctrl2);
+            System.Web.UI.WebControls.ButtonColumn __ctrl3;
+            __ctrl3 = this.@__BuildControl__control9();
+            @__ctrl.Add(__ctrl3);
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -196,7 +202,9 @@ namespace ASP
             @__ctrl.Method = "post";
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(15441, 380, false));
-            @__parser.AddParsedSubObject(this.@__BuildControldgnew());
+            System.Web.UI.WebControls.DataGrid @__ctrl1;
+            @__ctrl1 = this.@__BuildControldgnew();
+            @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</TD>\r\n\t\t\t\t\t</TR>\r\n\t\t\t\t</TABLE>\r\n\t\t\t</FONT>\r\n\t\t"));
             return @__ctrl;
         }
@@ -207,7 +215,9 @@ namespace ASP
             this.InitializeCulture();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(15821, 456, true));
-            @__parser.AddParsedSubObject(this.@__BuildControlForm1());
+            System.Web.UI.HtmlControls.HtmlForm @__ctrl1;
+            @__ctrl1 = this.@__BuildControlForm1();
+            @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t</body>\r\n</HTML>\r\n"));
         }
 

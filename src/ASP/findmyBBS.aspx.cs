@@ -168,8 +168,10 @@ namespace ASP {
         /// its own literal and its own DataBinding handler.
         /// </summary>
         private void __BuildControl__control5(System.Web.UI.Control @__ctrl) {
+            System.Web.UI.DataBoundLiteralControl __ctrl1;
+            __ctrl1 = this.__BuildControl__control6();
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
-            __parser.AddParsedSubObject(this.__BuildControl__control6());
+            __parser.AddParsedSubObject(__ctrl1);
         }
         
         /// <summary>
@@ -339,13 +341,27 @@ namespace ASP {
         /// these Add calls reorders the grid's columns.
         /// </summary>
         private void __BuildControl__control3(System.Web.UI.WebControls.DataGridColumnCollection @__ctrl) {
-            @__ctrl.Add(this.__BuildControl__control4());
-            @__ctrl.Add(this.__BuildControl__control9());
-            @__ctrl.Add(this.__BuildControl__control12());
-            @__ctrl.Add(this.__BuildControl__control15());
-            @__ctrl.Add(this.__BuildControl__control18());
-            @__ctrl.Add(this.__BuildControl__control21());
-            @__ctrl.Add(this.__BuildControl__control24());
+            System.Web.UI.WebControls.TemplateColumn __ctrl1;
+            __ctrl1 = this.__BuildControl__control4();
+            @__ctrl.Add(__ctrl1);
+            System.Web.UI.WebControls.BoundColumn __ctrl2;
+            __ctrl2 = this.__BuildControl__control9();
+            @__ctrl.Add(__ctrl2);
+            System.Web.UI.WebControls.BoundColumn __ctrl3;
+            __ctrl3 = this.__BuildControl__control12();
+            @__ctrl.Add(__ctrl3);
+            System.Web.UI.WebControls.BoundColumn __ctrl4;
+            __ctrl4 = this.__BuildControl__control15();
+            @__ctrl.Add(__ctrl4);
+            System.Web.UI.WebControls.BoundColumn __ctrl5;
+            __ctrl5 = this.__BuildControl__control18();
+            @__ctrl.Add(__ctrl5);
+            System.Web.UI.WebControls.BoundColumn __ctrl6;
+            __ctrl6 = this.__BuildControl__control21();
+            @__ctrl.Add(__ctrl6);
+            System.Web.UI.WebControls.BoundColumn __ctrl7;
+            __ctrl7 = this.__BuildControl__control24();
+            @__ctrl.Add(__ctrl7);
         }
         
         /// <summary>
@@ -403,19 +419,33 @@ namespace ASP {
             @__ctrl.Method = "post";
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             __parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(13177, 390, false));
-            __parser.AddParsedSubObject(this.__BuildControlTextBox1());
+            System.Web.UI.WebControls.TextBox __ctrl0;
+            __ctrl0 = this.__BuildControlTextBox1();
+            __parser.AddParsedSubObject(__ctrl0);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n                                        "));
-            __parser.AddParsedSubObject(this.__BuildControlRadioButton1());
+            System.Web.UI.WebControls.RadioButton __ctrl1;
+            __ctrl1 = this.__BuildControlRadioButton1();
+            __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n                                        "));
-            __parser.AddParsedSubObject(this.__BuildControlRadioButton2());
+            System.Web.UI.WebControls.RadioButton __ctrl2;
+            __ctrl2 = this.__BuildControlRadioButton2();
+            __parser.AddParsedSubObject(__ctrl2);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</td>\r\n                                    <td align=\"right\" colspan=\"3\" style=\"width: 741px; text-align: left; height: 34px;\">\r\n                                        &nbsp;\r\n                                        "));
-            __parser.AddParsedSubObject(this.__BuildControlButton1());
+            System.Web.UI.WebControls.Button __ctrl3;
+            __ctrl3 = this.__BuildControlButton1();
+            __parser.AddParsedSubObject(__ctrl3);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n                                        "));
-            __parser.AddParsedSubObject(this.__BuildControlButton2());
+            System.Web.UI.WebControls.Button __ctrl4;
+            __ctrl4 = this.__BuildControlButton2();
+            __parser.AddParsedSubObject(__ctrl4);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</td>\r\n                                </tr>\r\n                                <tr>\r\n                                    <td align=\"right\" colspan=\"4\" style=\"text-align: center\">\r\n\t\t\t"));
-            __parser.AddParsedSubObject(this.__BuildControlFavDataGrid());
+            System.Web.UI.WebControls.DataGrid __ctrl5;
+            __ctrl5 = this.__BuildControlFavDataGrid();
+            __parser.AddParsedSubObject(__ctrl5);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t"));
-            __parser.AddParsedSubObject(this.__BuildControlSqlPager1());
+            DevCenter.SqlPager __ctrl6;
+            __ctrl6 = this.__BuildControlSqlPager1();
+            __parser.AddParsedSubObject(__ctrl6);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n            &nbsp;&nbsp;</td>\r\n                                </tr>\r\n                            </table>\r\n\t\t"));
             return @__ctrl;
         }
@@ -429,7 +459,9 @@ namespace ASP {
             // The opening markup comes from the shared string resource rather than an inline
             // literal, so SetStringResourcePointer has to run before this method.
             __parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(13567, 486, true));
-            __parser.AddParsedSubObject(this.__BuildControlForm1());
+            System.Web.UI.HtmlControls.HtmlForm __ctrl1;
+            __ctrl1 = this.__BuildControlForm1();
+            __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t</body>\r\n</HTML>\r\n"));
         }
         

@@ -69,7 +69,9 @@ namespace ASP {
             InitializeCulture();
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             __parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(20073, 455, true));
-            __parser.AddParsedSubObject(this.__BuildControlForm1());
+            System.Web.UI.HtmlControls.HtmlForm __ctrl1;
+            __ctrl1 = this.__BuildControlForm1();
+            __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t</body>\r\n</HTML>\r\n"));
         }
         
