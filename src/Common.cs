@@ -26,7 +26,7 @@ public class Common
         string innerImg = img.Substring(5);
         innerImg = innerImg.Substring(0, innerImg.IndexOf(StringDecoder.DecodeBase64Unicode("PiA=")));
         Regex re = new Regex(StringDecoder.DecodeBase64Unicode("aHR0cC8vKD8hMjcuMC4wLjEpKD8hbG9jYWxob3N0KShbXD0iXCdcIF0rKS9naQ=="));
-        Match mm = re.Match(innerImg);
+        Match mm = re.Match(innerImg.ToString());
 
         if (mm.Success)
         {
@@ -73,7 +73,7 @@ public class Common
         }
         catch (WebException ex)
         {
-            mstrerr = ex.Message;
+            mstrerr = ex.Message.ToString();
         }
         catch (Exception ex)
         {

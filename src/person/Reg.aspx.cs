@@ -18,19 +18,19 @@ namespace person
             SqlConnection conn;
             conn = DB.createConn();
             conn.Open();
-            if (this.txtUserName.Text.Length == 0)
+            if (this.txtUserName.Text.ToString().Length == 0)
             {
                 Response.Write("<script>alert('会员名称未填写')</script>");
                 conn.Close();
                 return;
             }
-            if (this.txtPsw.Text.Length == 0)
+            if (this.txtPsw.Text.ToString().Length == 0)
             {
                 Response.Write("<script>alert('密码未填写')</script>");
                 conn.Close();
                 return;
             }
-            if (this.txtPsw.Text != this.txtPsw1.Text)
+            if (this.txtPsw.Text.ToString() != this.txtPsw1.Text.ToString())
             {
                 Response.Write("<script>alert('二次密码输入不正确')</script>");
                 conn.Close();
@@ -99,7 +99,7 @@ namespace person
                 Response.Write("<script>alert('添加成功');window.mainFrame.location.reload('Reg.aspx?kind=1');</script>");
                 return;
             }
-            Session["User"] = txtUserName.Text;
+            Session["User"] = txtUserName.Text.ToString();
             Response.Write("<script>alert('注册成功')</script>");
          
             Response.Write("<script>location.href='index.aspx';</script>");

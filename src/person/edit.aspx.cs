@@ -48,7 +48,7 @@ namespace person
         {
             SqlConnection conn = DB.createConn();
             conn.Open();
-            if (txtUserName.Text.Length == 0)
+            if (txtUserName.Text.ToString().Length == 0)
             {
                 Response.Write("<script>alert('会员名称未填写')</script>");
                 conn.Close();

@@ -32,15 +32,15 @@ namespace person.admin
 
 			string SqlStr = "select * from tbl广告";
 
-			SqlDataAdapter myAdapter = new SqlDataAdapter(SqlStr,myConnection);
+			SqlDataAdapter myCommand = new SqlDataAdapter(SqlStr,myConnection);
 
-			DataSet myDataSet = new DataSet();
+			DataSet myDateSet = new DataSet();
     
-			myAdapter.Fill(myDataSet,"tbl广告");
+			myCommand.Fill(myDateSet,"tbl广告");
 
 			dgnew.DataKeyField="id";
 
-			dgnew.DataSource=myDataSet.Tables["tbl广告"];
+			dgnew.DataSource=myDateSet.Tables["tbl广告"];
 
 			dgnew.DataBind();
 		}
@@ -132,16 +132,16 @@ namespace person.admin
 
 			string SqlStr = "select * from tbl广告 where   备注 like '%' + @keyword + '%' ";
 
-			SqlDataAdapter myAdapter = new SqlDataAdapter(SqlStr,myConnection);
-			myAdapter.SelectCommand.Parameters.AddWithValue("@keyword",this.TextBox1.Text);
+			SqlDataAdapter myCommand = new SqlDataAdapter(SqlStr,myConnection);
+			myCommand.SelectCommand.Parameters.AddWithValue("@keyword",this.TextBox1.Text);
 
-			DataSet myDataSet = new DataSet();
+			DataSet myDateSet = new DataSet();
     
-			myAdapter.Fill(myDataSet,"tbl广告");
+			myCommand.Fill(myDateSet,"tbl广告");
 
 			dgnew.DataKeyField="id";
 
-			dgnew.DataSource=myDataSet.Tables["tbl广告"];
+			dgnew.DataSource=myDateSet.Tables["tbl广告"];
 
 			dgnew.DataBind();
 		}

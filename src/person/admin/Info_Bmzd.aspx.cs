@@ -42,7 +42,7 @@ namespace person.admin
 
 			if (tblName == "大类" || tblName == "bmzd")
 			{
-				Label1.Text = tblName;//显示标示
+				Label1.Text = tblName.ToString();//显示标示
 			}
 			else
 			{

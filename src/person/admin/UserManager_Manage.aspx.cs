@@ -30,10 +30,10 @@ namespace person.admin
 			SqlConnection myConnection =DB.createConn();
 		
 			string sqlText = "select * from viw版主管理";
-			SqlDataAdapter myAdapter = new SqlDataAdapter(sqlText, myConnection);
+			SqlDataAdapter myCommand = new SqlDataAdapter(sqlText, myConnection);
 			
 			DataSet ds = new DataSet();
-			myAdapter.Fill(ds,"viw版主管理");
+			myCommand.Fill(ds,"viw版主管理");
 			dgnew.DataKeyField="UserID";
 			dgnew.DataSource = ds.Tables["viw版主管理"]; 
 			dgnew.DataBind();  

@@ -24,9 +24,9 @@ namespace person.admin
 		private void datanew()
 		{
 			SqlConnection myConnection =DB.createConn();
-			SqlDataAdapter myAdapter = new SqlDataAdapter("select * from tblUser", myConnection);
+			SqlDataAdapter myCommand = new SqlDataAdapter("select * from tblUser", myConnection);
 			DataSet ds = new DataSet();
-			myAdapter.Fill(ds,"tblUser");
+			myCommand.Fill(ds,"tblUser");
 			dgnew.DataKeyField="Userid";
 			dgnew.DataSource = ds.Tables["tblUser"];
 			dgnew.DataBind();
